@@ -22,8 +22,6 @@ namespace ZBTools.BLL
             smtpServer.Host = model.Host;
             smtpServer.Port = model.Port;
             //与服务器通讯的认证信息
-            smtpServer.UseDefaultCredentials = true;
-
             smtpServer.Credentials = new NetworkCredential(model.Account, model.Password);
             return smtpServer;
         }

@@ -1,4 +1,3 @@
-using QZBTools.COM;
 using System;
 using System.Collections;
 using System.IO;
