@@ -347,7 +347,7 @@ namespace ZBTools
             ArrayList ArrValue = new ArrayList();
 
             //传到FrmPBMethod窗体前，将XML中数据反序列化到ArrayList中，以备调用。
-            SplitSeralValue(SerialValueFromXml(), out ArrName, out ArrValue);
+            SplitSeralValue(SerialValueFromXml(), ref ArrName, ref ArrValue);
             string content = GetValueByDisplayName(strType, ref ArrName, ref ArrValue);
 
             g_PBSettingJson = content;
@@ -368,7 +368,7 @@ namespace ZBTools
             ArrayList ArrValue = new ArrayList();
 
             //传到FrmPBMethod窗体前，将XML中数据反序列化到ArrayList中，以备调用。
-            SplitSeralValue(SerialValueFromXml(), out ArrName, out ArrValue);
+            SplitSeralValue(SerialValueFromXml(), ref ArrName, ref ArrValue);
             string content = GetValueByDisplayName(strType, ref ArrName, ref ArrValue);
 
             g_PBSettingJson = content;
@@ -387,7 +387,7 @@ namespace ZBTools
             ArrayList ArrValue = new ArrayList();
 
             //传到FrmPBMethod窗体前，将XML中数据反序列化到ArrayList中，以备调用。
-            SplitSeralValue(SerialValueFromXml(), out ArrName, out ArrValue);
+            SplitSeralValue(SerialValueFromXml(), ref ArrName, ref ArrValue);
             string content = GetValueByDisplayName(strFieldName, ref ArrName, ref ArrValue);
 
             g_MultiRowJson = content;
@@ -403,7 +403,7 @@ namespace ZBTools
             ArrayList ArrValue = new ArrayList();
 
             //传到FrmPBMethod窗体前，将XML中数据反序列化到ArrayList中，以备调用。
-            SplitSeralValue(SerialValueFromXml(), out ArrName, out ArrValue);
+            SplitSeralValue(SerialValueFromXml(), ref ArrName, ref ArrValue);
             string content = GetValueByDisplayName(strFieldName, ref ArrName, ref ArrValue);
 
             g_MultiRowJson = content;
@@ -719,7 +719,7 @@ namespace ZBTools
             // The current field values are captured before the displayfield section is replaced by
             // the template, then written back below. This keeps user input while taking the
             // template's field list.
-            SplitSeralValue(SerialValueFromXml(), out displaynames, out displayvalues);
+            SplitSeralValue(SerialValueFromXml(), ref displaynames, ref displayvalues);
             {
                 XmlNode node = g_strXmlPrj.SelectSingleNode("lantenia/displayfield");
                 string rootdir = Path.GetDirectoryName(Application.ExecutablePath);
@@ -932,7 +932,7 @@ namespace ZBTools
             ArrayList ArrValue = new ArrayList();
             // Each pair is written with SetXmlDisplay, so names not already in the XML are handled
             // there.
-            SplitSeralValue(strData, out ArrName, out ArrValue);
+            SplitSeralValue(strData, ref ArrName, ref ArrValue);
 
             for (int i = 0; i < ArrName.Count; i++)
             {
@@ -991,7 +991,7 @@ namespace ZBTools
             }
         }
         //分解从Html端发送回来的数据
-        private void SplitSeralValue(string strData, out ArrayList ArrName, out ArrayList ArrValue)
+        private void SplitSeralValue(string strData, ref ArrayList ArrName, ref ArrayList ArrValue)
         {
             ArrName = new ArrayList();
             ArrValue = new ArrayList();
