@@ -4,8 +4,6 @@ using System.IO;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraNavBar;
 using System.Xml;
-using Interop.CryptoKitDigitalSignLib;
-using Interop.CryptoKitLib;
 using Aspose.Words;
 using ICSharpCode.SharpZipLib.Zip;
 using ZBTools.TZBKE;
