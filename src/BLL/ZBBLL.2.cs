@@ -1,17 +1,11 @@
 using System;
-using ZBTools.DAL;
 using System.Xml;
 using System.Windows.Forms;
 using ZBTools;
-using Aspose.Words.Tables;
 using System.Data.Odbc;
-using Aspose.Words;
 using ZBTools.BLL;
-using China_Measures_GC;
-using DALVELIA.Yb3;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using ZBTools.BLL.Model;
 
 namespace ZBTools.BLL
 {

@@ -1,12 +1,8 @@
 using System;
 using System.Windows.Forms;
-using DevExpress.XtraEditors;
 using System.Data;
 using System.Windows;
-using ZBTools.COMM;
-using Com.Zaldevio.Util;
 using System.Web;
-using Microsoft.Office.Core;
 using System.Xml;
 using Newtonsoft.Json;
 using System.Net.NetworkInformation;
@@ -15,14 +11,8 @@ using System.Management;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Cryptography;
-using com.bjca.file;
-using ZBTools.BLL.QGCZB;
-using com.bjca.signature;
 using static ZBTools.BLL.ZBBLL;
-using Microsoft.Office.Interop.Word;
 using System.Runtime.Remoting.Contexts;
-using DevExpress.XtraBars;
-using Aspose.Pdf;
 
 namespace ZBTools.BLL
 {

@@ -2,20 +2,14 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
-using DevComponents.DotNetBar.Controls;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Web.Security;
-using Aspose.Words;
-using Aspose.Words.Saving;
-using DevComponents.DotNetBar;
 using System.Data.SqlClient;
 using System.Collections;
 using Newtonsoft.Json;
 using System.Management;
 using Ionic.Zip;
-using Word = Microsoft.Office.Interop.Word;
-using Aspose.Pdf;
 using System.Security.Policy;
 namespace ZBTools.BLL
 {
