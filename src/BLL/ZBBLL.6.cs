@@ -679,12 +679,11 @@ namespace ZBTools.BLL
                     {
                         result[key] = value;
                     }
-                    // When the string ends in '&', the last pair's key is forced to an empty
-                    // value. With isEncoded this writes under the raw key, not the decoded one, so
-                    // the two can differ when the key holds escapes.
+                    // When the string ends in '&', an empty entry with no key is added; the
+                    // last pair keeps its value.
                     if ((i == (count - 1)) && (queryString[i] == '&'))
                     {
-                        result[key] = string.Empty;
+                        result[null] = string.Empty;
                     }
                 }
             }
@@ -701,11 +700,10 @@ namespace ZBTools.BLL
                 string code = HttpUtility.UrlDecode(str.ToUpper(), utf8);
                 // 如果两次解码结果相同则为utf-8编码，否则为gb2312编码  
                 string encode = HttpUtility.UrlEncode(code, utf8).ToUpper();
-                // If the text is unchanged after decoding and re-encoding as UTF-8, it is treated
-                // as UTF-8; any other result, including bytes that are not valid UTF-8, falls back
-                // to gb2312. Only the detection uses the upper-cased copy; the final decode uses
-                // the original text.
-                if (str == encode)
+                // If the upper-cased text is unchanged after decoding and re-encoding as UTF-8, it
+                // is treated as UTF-8; any other result, including bytes that are not valid UTF-8,
+                // falls back to gb2312. The final decode uses the original text.
+                if (str.ToUpper() == encode)
                     encoding = Encoding.UTF8;
                 else
                     encoding = Encoding.GetEncoding("gb2312");
