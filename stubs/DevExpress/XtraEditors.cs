@@ -77,7 +77,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A number box: Text and the decimal Value follow each other (empty text is 0); a
-    /// text left that does not fit the mask goes back to the last one that did.</summary>
+    /// typed text that does not fit the mask goes back, on leaving, to the last one that did.</summary>
     public class CalcEdit : TextBox
     {
         string lastGood = "";
@@ -89,10 +89,15 @@ namespace DevExpress.XtraEditors
             set => Text = value.ToString(CultureInfo.CurrentCulture);
         }
 
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (!Modified || Text.Length == 0 || Properties.Mask.IsMatch(Text)) lastGood = Text;
+            base.OnTextChanged(e);
+        }
+
         protected override void OnValidating(CancelEventArgs e)
         {
-            if (Text.Length > 0 && !Properties.Mask.IsMatch(Text)) Text = lastGood;
-            lastGood = Text;
+            if (Text != lastGood) Text = lastGood;
             base.OnValidating(e);
         }
     }
@@ -122,8 +127,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind = ButtonPredefines.Ellipsis) { Kind = kind; }
-        public ButtonPredefines Kind { get; set; }
+        public EditorButton(ButtonPredefines kind = ButtonPredefines.Ellipsis) { }
     }
 
     public class EditorButtonCollection : List<EditorButton> { }
