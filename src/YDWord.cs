@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using System.Text.RegularExpressions;
-using System.Windows;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
