@@ -14,7 +14,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Aspose.Words
 {
-    public enum NodeType { Any, Document, Body, Paragraph, Run, Table, Row, Cell }
+    public enum NodeType { Any, Body, Paragraph, Run, Table, Row, Cell }
     public enum ImportFormatMode { KeepSourceFormatting }
     public enum ParagraphAlignment { Left, Center, Right }
     public enum Underline { None, Single }
@@ -128,7 +128,7 @@ namespace Aspose.Words
             W.SectionProperties dst = X.Elements<W.SectionProperties>().LastOrDefault(), src = srcDoc.X.Elements<W.SectionProperties>().LastOrDefault();
             if (dst != null && src != null) { dst.Remove(); X.AppendChild(new W.Paragraph(new W.ParagraphProperties(dst))); }
             foreach (OpenXmlElement e in srcDoc.X.ChildElements)
-                X.AppendChild(importer.Copy(e, true));
+                if (dst?.Parent == X) dst.InsertBeforeSelf(importer.Copy(e, true, true)); else X.AppendChild(importer.Copy(e, true, true));
         }
 
         public void UpdateFields()
@@ -167,11 +167,11 @@ namespace Aspose.Words
             dst = (Document)dstDoc;
         }
 
-        public Node ImportNode(Node srcNode, bool isImportChildren) => Node.Wrap(Copy(srcNode.X, false), dst);
+        public Node ImportNode(Node srcNode, bool isImportChildren) => Node.Wrap(Copy(srcNode.X, isImportChildren, false), dst);
 
-        internal OpenXmlElement Copy(OpenXmlElement e, bool keepSections)
+        internal OpenXmlElement Copy(OpenXmlElement e, bool deep, bool keepSections)
         {
-            OpenXmlElement x = e.CloneNode(true);
+            OpenXmlElement x = e.CloneNode(deep);
             if (!keepSections)
                 foreach (W.SectionProperties s in x.Descendants<W.SectionProperties>().ToList()) s.Remove();
             Carry(x);

@@ -29,7 +29,7 @@ namespace Aspose.Words
             List<W.Paragraph> paras = roots.SelectMany(r => r.Descendants<W.Paragraph>()).ToList();
             if (!isForward) paras.Reverse();
             int count = 0;
-            foreach (W.Paragraph p in paras)
+            foreach (W.Paragraph p in paras.Where(p => pattern.IsMatch(p.InnerText)))
             {
                 List<W.Text> ts = p.Descendants<W.Text>().Where(t => t.Ancestors<W.Paragraph>().First() == p).ToList();
                 // Matches are handled from last to first, so earlier offsets stay valid.
