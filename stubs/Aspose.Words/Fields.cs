@@ -1,5 +1,5 @@
 // Stand-in for Aspose.Words.Fields: the field InsertTableOfContents returns. Updating marks the
-// document's fields to be updated by Word or LibreOffice when they open or convert it.
+// document's fields to be updated by Word when it opens the file.
 namespace Aspose.Words.Fields
 {
     public class Field
