@@ -267,7 +267,7 @@ namespace ZBTools
             dCols.Columns.Add("Up", typeof(string));
 
             string strPrjPath = g_strPrjDir;//当前项目目录
-            XmlNodeList xnl = g_strXmlPrj.SelectNodes("yide/fileinfo/item[@dy='1']");
+            XmlNodeList xnl = g_strXmlPrj.SelectNodes("lantenia/fileinfo/item[@dy='1']");
             string strDocFile, strPdfFile, strPdfName, strHasDoc, strHasPdf;
             DataRow newRow;
             foreach (XmlNode xn in xnl)
@@ -369,7 +369,7 @@ namespace ZBTools
             dCols.Columns.Add("HasSign", typeof(string));
             dCols.Columns.Add("NodeName", typeof(string));
             dCols.Columns.Add("Up", typeof(string));
-            XmlNodeList xnl = g_strXmlPrj.SelectNodes("yide/filetree/item[@up='2']");
+            XmlNodeList xnl = g_strXmlPrj.SelectNodes("lantenia/filetree/item[@up='2']");
             string strSignFile;
             string strPdfFile;
             string strSaveFile;
@@ -424,7 +424,7 @@ namespace ZBTools
             // that is C:\p\aydtmp~.
             string strPrjPath = Path.Combine(Path.GetDirectoryName(g_strPrjPath),
                                         Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~");//当前项目临时目录
-            XmlNodeList xnl = g_strXmlPrj.SelectNodes("yide/fileinfo/item[@pdf]");
+            XmlNodeList xnl = g_strXmlPrj.SelectNodes("lantenia/fileinfo/item[@pdf]");
             string strPdfFile, strPdf, strUp, strXPdf, strHasPdf, strHasSign, strSignFile, strPdfUrl;
             DataRow newRow;
             foreach (XmlNode xn in xnl)
@@ -811,7 +811,7 @@ namespace ZBTools
             string strFilter = string.Empty;
             // Only items under a group that carry an up attribute are searched, and the first one
             // whose pdf ends with the given name wins.
-            XmlNodeList xnl = g_strXmlPrj.SelectNodes("yide/filetree/group/item[@up]");
+            XmlNodeList xnl = g_strXmlPrj.SelectNodes("lantenia/filetree/group/item[@up]");
             foreach (XmlNode xn in xnl)
             {
                 if (XmlHelper.GetAttributeInnerTxt(xn, "pdf").EndsWith(strPdf))

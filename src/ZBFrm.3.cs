@@ -746,7 +746,7 @@ namespace ZBTools
 
         /// <summary>
         /// Rebuilds the scratch folder "&lt;project name&gt;ydtmp~" beside the project file from
-        /// the "yide/file/item" nodes of g_strXmlPrj, one file per item. Files already in the
+        /// the "lantenia/file/item" nodes of g_strXmlPrj, one file per item. Files already in the
         /// folder are overwritten when a name matches; files with no matching item are left in
         /// place.
         /// </summary>
@@ -759,7 +759,7 @@ namespace ZBTools
                 Directory.CreateDirectory(strOutDir);
             }
 
-            XmlNodeList filenodelist = g_strXmlPrj.SelectNodes("yide/file/item");
+            XmlNodeList filenodelist = g_strXmlPrj.SelectNodes("lantenia/file/item");
             foreach (XmlNode itemnode in filenodelist)
             {
                 string name = XmlTools.XmlHelper.GetAttributeInnerTxt(itemnode, "name");

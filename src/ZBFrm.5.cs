@@ -183,7 +183,7 @@ namespace ZBTools
             // D:\a\p.xml gives D:\a\pydtmp~.
             string strPrjTmpDir = Path.Combine(Path.GetDirectoryName(g_strPrjPath), Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~");
 
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -471,7 +471,7 @@ namespace ZBTools
                 return;
 
             string strPdfSavePath = string.Empty;
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -602,7 +602,7 @@ namespace ZBTools
             if (!CheckProjectBeSaved())
                 return;
 
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -1037,7 +1037,7 @@ namespace ZBTools
 
         private XmlNodeList GetPdfNodes()
         {
-            return g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            return g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
         }
 
         private string GetProjectDir()

@@ -109,7 +109,7 @@ namespace ZBTools
             string strSrcWord, strDstWord;
             // Only the first fileinfo item whose pdf attribute ends in 招标文件文字部分.pdf is exported.
             // Without one the command does nothing.
-            System.Xml.XmlNodeList listFiles = this.g_strXmlPrj.SelectNodes("yide/fileinfo/item[@pdf]");
+            System.Xml.XmlNodeList listFiles = this.g_strXmlPrj.SelectNodes("lantenia/fileinfo/item[@pdf]");
             System.Xml.XmlNode ndPdf = null;
             string attrPdf, attrXPdf, attrCAPdf;
             foreach (System.Xml.XmlNode nd in listFiles)
@@ -198,7 +198,7 @@ namespace ZBTools
             // g_ZBCategory is refreshed from the current values only when a history snapshot
             // exists, because of the early returns above.
             g_ZBCategory = ZBTools.BLL.CommonBLL.GetValue(listNameNew, listValueNew, "招标类别");
-            System.Xml.XmlNodeList listDspField = g_strXmlPrj.SelectNodes("yide/displayfield/item[@compare='1']");
+            System.Xml.XmlNodeList listDspField = g_strXmlPrj.SelectNodes("lantenia/displayfield/item[@compare='1']");
             foreach (System.Xml.XmlNode xn in listDspField)
             {
                 // The displayname, documentname, paraname and comtype attributes are required on
@@ -375,7 +375,7 @@ namespace ZBTools
         {
             string strExecDir = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             string strZBDir = System.IO.Path.Combine(strExecDir, "wwwroot\\jl\\zb");
-            System.Xml.XmlNodeList DspItems = g_strXmlPrj.SelectNodes("yide/filetree/item");
+            System.Xml.XmlNodeList DspItems = g_strXmlPrj.SelectNodes("lantenia/filetree/item");
             foreach (System.Xml.XmlNode nd in DspItems)
             {
                 if ((nd.Attributes["name"] == null) || (null == nd.Attributes["url"])) { continue; }

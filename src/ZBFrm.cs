@@ -846,7 +846,7 @@ namespace ZBTools
             string dir = g_strPrjDir;
 
             //取所有需上传节点的pdf属性，按顺序生成列表
-            System.Xml.XmlNodeList nodes = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@up='1']");
+            System.Xml.XmlNodeList nodes = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@up='1']");
 
             foreach (System.Xml.XmlNode node in nodes)
             {
