@@ -13,7 +13,6 @@ using System.Xml;
 using XmlTools;
 using System.Collections;
 using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using HtmlEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
-using DevComponents.DotNetBar.Controls;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Web.Security;
