@@ -104,7 +104,7 @@ namespace DevExpress.XtraBars.Ribbon
                 {
                     if (!group.Visible) continue;
                     var box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(2, 0, 2, 0) };
-                    var links = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
+                    var links = new FlowLayoutPanel { Location = new Point(3, 16), AutoSize = true, WrapContents = false };
                     foreach (BarItem item in group.ItemLinks) links.Controls.Add(item.CreateLinkControl());
                     box.Controls.Add(links);
                     flow.Controls.Add(box);
@@ -202,23 +202,27 @@ namespace DevExpress.XtraBars.Ribbon
             popup.CreateFrom(this);
             InitDropDownGallery?.Invoke(this, new InplaceGalleryEventArgs(popup));
             var dropDown = new ToolStripDropDown();
-            var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true };
+            BarItem.DisposeWhenClosed(dropDown);
+            var panel = new Panel { Font = owner.Font };
+            int cols = Math.Max(1, popup.ColumnCount), y = 2, w = popup.ImageSize.Width + 12, h = popup.ImageSize.Height + 10;
+            foreach (GalleryItemGroup group in popup.Groups)
+                foreach (GalleryItem item in group.Items)
+                    if (popup.ShowItemText || item.Image == null) w = Math.Max(w, popup.ImageSize.Width + 30 + TextRenderer.MeasureText(item.Caption ?? "", owner.Font).Width);
             foreach (GalleryItemGroup group in popup.Groups)
             {
-                if (popup.ShowGroupCaption) panel.Controls.Add(new Label { Text = group.Caption, AutoSize = true, Font = new Font(owner.Font, FontStyle.Bold) });
-                var grid = new TableLayoutPanel { ColumnCount = Math.Max(1, popup.ColumnCount), AutoSize = true };
-                foreach (GalleryItem item in group.Items)
+                if (popup.ShowGroupCaption) { panel.Controls.Add(new Label { Text = group.Caption, AutoSize = true, Location = new Point(2, y) }); y += 20; }
+                for (int i = 0; i < group.Items.Count; i++)
                 {
-                    var b = new Button { Image = item.Image, FlatStyle = FlatStyle.Flat, AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText };
-                    b.MinimumSize = popup.ImageSize + new Size(8, 8);
+                    GalleryItem item = group.Items[i];
+                    var b = new Button { Image = item.Image, FlatStyle = FlatStyle.Flat, TextImageRelation = TextImageRelation.ImageBeforeText, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft };
+                    b.Bounds = new Rectangle(2 + i % cols * w, y + i / cols * h, w - 2, h - 2);
                     if (popup.ShowItemText || item.Image == null) b.Text = item.Caption;
-                    GalleryItem it = item;
-                    b.Click += (s, e) => { dropDown.Close(); RaiseItemClick(it); };
-                    grid.Controls.Add(b);
+                    b.Click += (s, e) => { dropDown.Close(); RaiseItemClick(item); };
+                    panel.Controls.Add(b);
                 }
-                panel.Controls.Add(grid);
+                y += (group.Items.Count + cols - 1) / cols * h;
             }
-            panel.Size = panel.GetPreferredSize(Size.Empty);
+            panel.Size = new Size(2 + cols * w, y + 2);
             dropDown.Items.Add(new ToolStripControlHost(panel) { AutoSize = false, Size = panel.Size });
             dropDown.Show(owner, new Point(0, owner.Height));
         }

@@ -73,7 +73,13 @@ namespace DevExpress.XtraBars
         {
             var menu = new ContextMenuStrip();
             foreach (BarItem item in links) menu.Items.Add(item.CreateMenuItem());
+            DisposeWhenClosed(menu);
             return menu;
+        }
+
+        internal static void DisposeWhenClosed(ToolStripDropDown dropDown)
+        {
+            dropDown.Closed += (s, e) => dropDown.BeginInvoke((Action)dropDown.Dispose);
         }
     }
 

@@ -96,7 +96,6 @@ namespace DevExpress.XtraNavBar
         public NavBarControl()
         {
             Groups = new NavBarGroupCollection(this);
-            DoubleBuffered = true;
             ResizeRedraw = true;
         }
 
@@ -183,9 +182,13 @@ namespace DevExpress.XtraNavBar
                 Rectangle r = c.Value;
                 e.Graphics.FillRectangle(SystemBrushes.ControlDark, r);
                 e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, r.X, r.Y, r.Width - 1, r.Height - 1);
-                using (var f = new Font(Font, FontStyle.Bold))
-                    TextRenderer.DrawText(e.Graphics, c.Key.Caption, f, new Rectangle(r.X + 6, r.Y, r.Width - ButtonWidth - 6, r.Height), Enabled ? SystemColors.ControlText : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
-                TextRenderer.DrawText(e.Graphics, c.Key.Expanded ? "▲" : "▼", Font, new Rectangle(r.Right - ButtonWidth, r.Y, ButtonWidth, r.Height), SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter);
+                using (var b = new SolidBrush(Enabled ? SystemColors.ControlText : SystemColors.GrayText))
+                {
+                    var fmt = new StringFormat { LineAlignment = StringAlignment.Center };
+                    e.Graphics.DrawString(c.Key.Caption, Font, b, new RectangleF(r.X + 6, r.Y, r.Width - ButtonWidth - 6, r.Height), fmt);
+                    fmt.Alignment = StringAlignment.Center;
+                    e.Graphics.DrawString(c.Key.Expanded ? "▲" : "▼", Font, b, new RectangleF(r.Right - ButtonWidth, r.Y, ButtonWidth, r.Height), fmt);
+                }
             }
         }
 
