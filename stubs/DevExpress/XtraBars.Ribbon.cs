@@ -203,6 +203,7 @@ namespace DevExpress.XtraBars.Ribbon
             InitDropDownGallery?.Invoke(this, new InplaceGalleryEventArgs(popup));
             var dropDown = new ToolStripDropDown();
             BarItem.DisposeWhenClosed(dropDown);
+            owner.Disposed += (s, e) => dropDown.Dispose();
             var panel = new Panel { Font = owner.Font };
             int cols = Math.Max(1, popup.ColumnCount), y = 2, w = popup.ImageSize.Width + 12, h = popup.ImageSize.Height + 10;
             foreach (GalleryItemGroup group in popup.Groups)
