@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using System.Data;
 using System.Windows;
 using System.Web;
@@ -13,6 +14,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Security.Cryptography;
 using static ZBTools.BLL.ZBBLL;
 using System.Runtime.Remoting.Contexts;
+using DevExpress.XtraBars;
 
 namespace ZBTools.BLL
 {

@@ -5,6 +5,8 @@ using System.IO;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Web.Security;
+using Aspose.Words;
+using DevComponents.DotNetBar;
 using System.Data.SqlClient;
 using System.Collections;
 using Newtonsoft.Json;
