@@ -4,8 +4,6 @@ using System.IO;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraNavBar;
 using System.Xml;
-using Interop.CryptoKitDigitalSignLib;
-using Interop.CryptoKitLib;
 using Aspose.Words;
 using ICSharpCode.SharpZipLib.Zip;
 using ZBTools.TZBKE;
@@ -746,7 +744,7 @@ namespace ZBTools
 
         /// <summary>
         /// Rebuilds the scratch folder "&lt;project name&gt;ydtmp~" beside the project file from
-        /// the "yide/file/item" nodes of g_strXmlPrj, one file per item. Files already in the
+        /// the "lantenia/file/item" nodes of g_strXmlPrj, one file per item. Files already in the
         /// folder are overwritten when a name matches; files with no matching item are left in
         /// place.
         /// </summary>
@@ -759,7 +757,7 @@ namespace ZBTools
                 Directory.CreateDirectory(strOutDir);
             }
 
-            XmlNodeList filenodelist = g_strXmlPrj.SelectNodes("yide/file/item");
+            XmlNodeList filenodelist = g_strXmlPrj.SelectNodes("lantenia/file/item");
             foreach (XmlNode itemnode in filenodelist)
             {
                 string name = XmlTools.XmlHelper.GetAttributeInnerTxt(itemnode, "name");

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using DevExpress.XtraBars;
-using DevExpress.XtraBars.Utils;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Ribbon.Gallery;
-using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using System.Xml;
 using System.IO;
@@ -183,7 +181,7 @@ namespace ZBTools
             // D:\a\p.xml gives D:\a\pydtmp~.
             string strPrjTmpDir = Path.Combine(Path.GetDirectoryName(g_strPrjPath), Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~");
 
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -471,7 +469,7 @@ namespace ZBTools
                 return;
 
             string strPdfSavePath = string.Empty;
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -602,7 +600,7 @@ namespace ZBTools
             if (!CheckProjectBeSaved())
                 return;
 
-            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            XmlNodeList nItemList = g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
             XmlNode nItem = null;
             foreach (XmlNode nItemTmp in nItemList)
             {
@@ -1037,7 +1035,7 @@ namespace ZBTools
 
         private XmlNodeList GetPdfNodes()
         {
-            return g_strXmlPrj.SelectNodes(@"yide/fileinfo/item[@pdf]");
+            return g_strXmlPrj.SelectNodes(@"lantenia/fileinfo/item[@pdf]");
         }
 
         private string GetProjectDir()
