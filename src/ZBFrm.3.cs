@@ -6,7 +6,6 @@ using DevExpress.XtraNavBar;
 using System.Xml;
 using Aspose.Words;
 using ICSharpCode.SharpZipLib.Zip;
-using ZBTools.TZBKE;
 
 namespace ZBTools
 {

@@ -383,7 +383,7 @@ namespace ZBTools
             int currentPageNumber = 0;
             int pageOffset = 0;
             int pageRotation = 0;
-            List<Dictionary<string, object>> masterBookmarks = new List<Dictionary<string, object>>();
+            List<System.util.INullValueDictionary<string, object>> masterBookmarks = new List<System.util.INullValueDictionary<string, object>>();
 
             // Bookmarks come only from strSourcePdf, shifted by 0, so they keep that file's page
             // numbers. The readers in documents contribute pages but no bookmarks.
@@ -394,7 +394,7 @@ namespace ZBTools
             currentPageNumber = reader.NumberOfPages;
 
             // define bookmarsk to this document 
-            IList<Dictionary<
+            IList<System.util.INullValueDictionary<
                  string, object>> bookmarKlist = SimpleBookmark.GetBookmark(reader);
             SimpleBookmark.ShiftPageNumbers(bookmarKlist, pageOffset, null);
             pageOffset += currentPageNumber;

@@ -8,14 +8,10 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraNavBar;
 using System.Xml;
 
-using LanteniaLib;
 using EncodeDecode;
-using BinaryConvertString;
 using System.Text;
 using XmlTools;
-using Common;
 using System.Data;
-using ZipUtil;
 using Aspose.Words;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
