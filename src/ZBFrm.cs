@@ -598,6 +598,12 @@ namespace ZBTools
 
             SetControlState(false);
 
+            //2019-09-14 修改工具版本显示格式
+            g_ToolVersion = ZBTools.BLL.VersionCompare.GetVersionNo(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
+            // The title shows the tool version formatted from the assembly version; opening a project
+            // below replaces it with the project title.
+            this.Text = string.Format("南京全过程工程咨询服务网上招标文件制作工具[{0}]", g_ToolVersion);
+
             // A project path passed to the constructor is opened here. Otherwise file associations
             // are written and the start page is shown.
             if (System.IO.File.Exists(g_strPrjPath))
@@ -615,11 +621,6 @@ namespace ZBTools
 
             // Maximizing comes after the initial page load has started.
             base.WindowState = FormWindowState.Maximized;
-
-            //2019-09-14 修改工具版本显示格式
-            g_ToolVersion = ZBTools.BLL.VersionCompare.GetVersionNo(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
-            // The title shows the tool version formatted from the assembly version.
-            this.Text = string.Format("南京全过程工程咨询服务网上招标文件制作工具[{0}]", g_ToolVersion);
         }
 
         /// <summary>
