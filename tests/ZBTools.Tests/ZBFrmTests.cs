@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZBTools.BLL;
+
+// Windows Forms under Mono runs one message loop: tests that show forms must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZBTools.Tests
+{
+    // ZBFrm created and shown as Program.Main does, under Xvfb with the stand-in browser engine.
+    public class ZBFrmTests
+    {
+        static T Field<T>(ZBFrm f, string name)
+        {
+            return (T)typeof(ZBFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        static void PumpUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static string NewProject()
+        {
+            string prj = Path.Combine(TestPaths.NewDir(), "p.yqzf");
+            string xml = File.ReadAllText(Path.Combine(Application.StartupPath, "jl_zb.xml"));
+            File.WriteAllText(prj, xml.Replace("displayname=\"标段名称\" value=\"\"", "displayname=\"标段名称\" value=\"一标段\"")
+                                      .Replace("displayname=\"标段编号\" value=\"\"", "displayname=\"标段编号\" value=\"A01\""));
+            return prj;
+        }
+
+        [Fact]
+        public void Start_ShowsStartPageListingRecentProject()
+        {
+            string prj = NewProject();
+            ZBBLL bll = new ZBBLL();
+            bll.UpdateLastProject(prj);
+            try
+            {
+                using (ZBFrm f = new ZBFrm())
+                {
+                    f.Show();
+                    WebBrowser web = Field<WebBrowser>(f, "WebMain");
+                    Func<string> list = () => web.Document?.GetElementById("list")?.InnerHtml ?? "";
+                    PumpUntil(() => list().Contains(prj));
+                    Assert.EndsWith("start.html", web.Url.ToString());
+                    Assert.Contains(prj, list());
+                }
+            }
+            finally
+            {
+                bll.DeleteZBProjectSummary(prj);
+            }
+        }
+
+        [Fact]
+        public void Start_WithProjectPath_OpensProject()
+        {
+            string prj = NewProject();
+            using (ZBFrm f = new ZBFrm(prj))
+            {
+                f.Show();
+                WebBrowser web = Field<WebBrowser>(f, "WebMain");
+                PumpUntil(() => web.Url != null && Uri.UnescapeDataString(web.Url.ToString()).EndsWith("基本信息.html"));
+                Assert.EndsWith("基本信息.html", Uri.UnescapeDataString(web.Url.ToString()));
+                Assert.StartsWith(prj + " - ", f.Text);
+                Assert.Equal("[A01]一标段", Field<DevExpress.XtraBars.BarStaticItem>(f, "barProjectInfo").Caption);
+                Assert.True(Directory.Exists(Path.Combine(Path.GetDirectoryName(prj), "pydtmp~")));
+            }
+        }
+    }
+}
