@@ -180,7 +180,7 @@ namespace DevExpress.XtraNavBar
             foreach (var c in captions)
             {
                 Rectangle r = c.Value;
-                e.Graphics.FillRectangle(SystemBrushes.ControlDark, r);
+                e.Graphics.FillRectangle(SystemBrushes.ControlLight, r);
                 e.Graphics.DrawRectangle(SystemPens.ControlDarkDark, r.X, r.Y, r.Width - 1, r.Height - 1);
                 using (var b = new SolidBrush(Enabled ? SystemColors.ControlText : SystemColors.GrayText))
                 {

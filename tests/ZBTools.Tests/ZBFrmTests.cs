@@ -74,6 +74,8 @@ namespace ZBTools.Tests
                 Assert.StartsWith(prj + " - ", f.Text);
                 Assert.Equal("[A01]一标段", Field<DevExpress.XtraBars.BarStaticItem>(f, "barProjectInfo").Caption);
                 Assert.True(Directory.Exists(Path.Combine(Path.GetDirectoryName(prj), "pydtmp~")));
+                PumpUntil(() => Field<TreeView>(f, "tvwZBFile").Nodes.Count > 0);
+                Assert.NotEmpty(Field<TreeView>(f, "tvwZBFile").Nodes);
             }
         }
     }
