@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +78,25 @@ namespace ZBTools.Tests
                 Assert.True(Directory.Exists(Path.Combine(Path.GetDirectoryName(prj), "pydtmp~")));
                 PumpUntil(() => Field<TreeView>(f, "tvwZBFile").Nodes.Count > 0);
                 Assert.NotEmpty(Field<TreeView>(f, "tvwZBFile").Nodes);
+            }
+        }
+
+        [Fact]
+        public void GenZBFile_WithoutCAKey_StopsWithItsMessage()
+        {
+            using (ZBFrm f = new ZBFrm(NewProject()))
+            {
+                f.Show();
+                PumpUntil(() => Field<TreeView>(f, "tvwZBFile").Nodes.Count > 0);
+                List<string> shown = new List<string>();
+                using (Timer timer = new Timer { Interval = 300 })
+                {
+                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x != f).ToList()) { shown.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text); box.Close(); } };
+                    timer.Start();
+                    typeof(ZBFrm).GetMethod("OnGenZBFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                }
+                // Only the no-key message (read from Mono's message box): nothing after the check runs.
+                Assert.Equal(new[] { "系统没有检测到加密锁，请检查加密锁是否正确连接，加密锁驱动是否正常安装！" }, shown);
             }
         }
     }
