@@ -29,7 +29,7 @@ namespace ZBTools.BLL
             return LoadEnvelope(strOutDir, strFile, ArrName, ArrPath);
         }
 
-        // 信封的 zipzb 节点是 body.zip 的 Base64
+        // 信封(xf_zb_zbfile.xml / xf_zb_dyfile.xml)的 Body/Zip 节点(action="zipzb")是 body.zip 的 Base64
         private bool LoadEnvelope(string strOutDir, string strFile, ArrayList ArrName, ArrayList ArrPath)
         {
             try
@@ -37,7 +37,7 @@ namespace ZBTools.BLL
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Load(strFile);
-                XmlNode nd = xmlDoc.SelectSingleNode("//*[translate(local-name(),'ZIPB','zipb')='zipzb']");
+                XmlNode nd = xmlDoc.SelectSingleNode("/*/Body/Zip");
                 if (null == nd || string.IsNullOrEmpty(nd.InnerText)) return false;
 
                 Directory.CreateDirectory(strOutDir);

@@ -50,10 +50,12 @@ namespace ZBTools.Tests
             string bodyZip = Path.Combine(dir, "body.zip");
             CommonBLL.zipDir(zipDir, bodyZip);
 
-            // The envelope as OnGenZBFile saves it: the zipzb node filled with body.zip in Base64.
+            // The shipped envelope as OnGenZBFile fills it: the zipzb node gets body.zip in Base64, then loses its action.
             XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><ZBFile><prjguid>g</prjguid><zipzb /><zipds /></ZBFile>");
-            xmlDoc.SelectSingleNode("ZBFile/zipzb").InnerText = Convert.ToBase64String(File.ReadAllBytes(bodyZip));
+            xmlDoc.Load(Path.Combine(System.Windows.Forms.Application.StartupPath, "xf", "xf_zb_zbfile.xml"));
+            XmlElement zip = (XmlElement)xmlDoc.SelectSingleNode("//*[@action='zipzb']");
+            zip.InnerText = Convert.ToBase64String(File.ReadAllBytes(bodyZip));
+            zip.RemoveAttribute("action");
             string file = Path.Combine(dir, "B01_招标.QGCNZF");
             using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { Indent = true, IndentChars = "\t\t", Encoding = Encoding.UTF8 }))
                 xmlDoc.Save(writer);
