@@ -9,7 +9,7 @@ namespace ZBTools
     /// </summary>
     public class FrmProgress : Form
     {
-        public Form g_FrmZB = null;
+        public ZBFrm g_FrmZB = null;
 
         private Label lblMessage = new Label();
         private ProgressBar bar = new ProgressBar();
