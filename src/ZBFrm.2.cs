@@ -544,6 +544,7 @@ namespace ZBTools
             // unpacked folder is removed only after one of the first two.
             if (g_bProject)
             {
+                SaveHtmlInput();//保存Html界面中负载数据
                 DialogResult dr=MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.No == dr)
                 {
@@ -551,6 +552,7 @@ namespace ZBTools
                 else if (DialogResult.Yes == dr)
                 {
                     bSave_ItemClick(null, null);
+                    if (string.IsNullOrEmpty(g_strPrjPath)) return;
                 }
                 else
                     return;
@@ -583,6 +585,7 @@ namespace ZBTools
         {
             if (g_bProject)
             {
+                SaveHtmlInput();//保存Html界面中负载数据
                 DialogResult dr = MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.No == dr)
                 {
@@ -591,6 +594,7 @@ namespace ZBTools
                 else if (DialogResult.Yes == dr)
                 {
                     bSave_ItemClick(null, null);
+                    if (string.IsNullOrEmpty(g_strPrjPath)) return;
                     SetControlState(false);
                 }
                 else
@@ -643,6 +647,7 @@ namespace ZBTools
         {
             if (g_bProject)
             {
+                SaveHtmlInput();//保存Html界面中负载数据
                 DialogResult dr = MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.No == dr)
                 {
@@ -651,6 +656,7 @@ namespace ZBTools
                 else if (DialogResult.Yes == dr)
                 {
                     bSave_ItemClick(null, null);
+                    if (string.IsNullOrEmpty(g_strPrjPath)) return;
                     SetControlState(false);
                 }
                 else
@@ -707,11 +713,15 @@ namespace ZBTools
         private void bSave_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             OnSaveProject();
+            if (string.IsNullOrEmpty(g_strPrjPath)) return;
             MessageBox.Show(this, "保存成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
         //保存项目
         private void OnSaveProject()
         {
+            // Page input has to be pulled into the XML before packing and saving, otherwise the
+            // last edits are lost. It is read before the save dialog, which reloads the page.
+            SaveHtmlInput();//保存Html界面中负载数据
             // An empty path means the project has never been saved; cancelling the dialog returns
             // before anything is written.
             if (string.IsNullOrEmpty(g_strPrjPath))
@@ -726,9 +736,6 @@ namespace ZBTools
             else
             {
             }
-            // Page input has to be pulled into the XML before packing and saving, otherwise the
-            // last edits are lost.
-            SaveHtmlInput();//保存Html界面中负载数据
             // The files are packed before the XML is written, so whatever packing stores in the
             // document is included in the saved file.
             PackProjectFile();
@@ -755,6 +762,7 @@ namespace ZBTools
         //另存为
         private void bSaveAs_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            SaveHtmlInput();//保存Html界面中负载数据
             saveDlg.Title = "另存项目文件";
             saveDlg.Filter = "全过程工程招标项目文件(*.yqzf)|*.yqzf";
             if (DialogResult.OK != saveDlg.ShowDialog()) return;
@@ -764,7 +772,6 @@ namespace ZBTools
             g_strPrjPath = saveDlg.FileName;
             g_strPrjDir = Path.Combine(Path.GetDirectoryName(g_strPrjPath),
                           Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~");
-            SaveHtmlInput();//保存Html界面中负载数据
             //拷贝新目录
             try
             {
@@ -780,14 +787,16 @@ namespace ZBTools
                     // The working folder is hidden so it does not clutter the folder the user
                     // chose.
                     File.SetAttributes(g_strPrjDir, FileAttributes.Hidden);//隐藏文件夹
-                    CommonBLL.CopyFolderTo(strOldDir, g_strPrjDir);
+                    // A project never saved, or saved once without files, has no folder to copy.
+                    if (Directory.Exists(strOldDir)) CommonBLL.CopyFolderTo(strOldDir, g_strPrjDir);
                 }
             }
             catch (Exception ee)
             {
-                // A failed copy stops before saving, but the project path has already been
-                // switched to the new name.
+                // A failed copy stops before saving and keeps the project under its old name.
                 MessageBox.Show(ee.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                g_strPrjPath = strPrdPath;
+                g_strPrjDir = strOldDir;
                 return;
             }
             //保存数据

@@ -798,6 +798,7 @@ namespace ZBTools
 
         private void bClosePrj_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            SaveHtmlInput();//保存Html界面中负载数据
             DialogResult dlgRslt = MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             // Cancel leaves the project open. Both other answers reset the controls and then
             // discard the temp folder.
@@ -810,6 +811,7 @@ namespace ZBTools
                 // Saving has to happen before RemoveProjectDir, because the temp folder holds the
                 // files being packed.
                 bSave_ItemClick(null, null);
+                if (string.IsNullOrEmpty(g_strPrjPath)) return;
                 SetControlState(false);
             }
             else
@@ -840,6 +842,7 @@ namespace ZBTools
             }
             else if (!isCloseForm)
             {
+                SaveHtmlInput();//保存Html界面中负载数据
                 DialogResult dlgRslt = MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.No == dlgRslt)
                 {
@@ -850,6 +853,7 @@ namespace ZBTools
                 else if (DialogResult.Yes == dlgRslt)
                 {
                     bSave_ItemClick(null, null);
+                    if (string.IsNullOrEmpty(g_strPrjPath)) { if (e != null) e.Cancel = true; return; }
                     // Saving comes before the temp folder is deleted, for the same reason as in
                     // bClosePrj_ItemClick.
                     RemoveProjectDir();

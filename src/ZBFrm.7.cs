@@ -101,6 +101,7 @@ namespace ZBTools
         private void bExportToWord_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
 
+            SaveHtmlInput();//保存Html界面中负载数据
             if (!CheckProjectBeSaved()) return;
             string strXPdfTail = "招标文件文字部分.pdf";
             string strBDName = string.Empty;
@@ -393,6 +394,7 @@ namespace ZBTools
             DialogResult res;
             if (g_bProject)
             {
+                SaveHtmlInput();//保存Html界面中负载数据
                 res = MessageBox.Show("是否保存当前工程？", "", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.No == res)
                 {
@@ -401,6 +403,7 @@ namespace ZBTools
                 else if (DialogResult.Yes == res)
                 {
                     bSave_ItemClick(null, null);
+                    if (string.IsNullOrEmpty(g_strPrjPath)) return;
                     SetControlState(false);
                 }
                 else

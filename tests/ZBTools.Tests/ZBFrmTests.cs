@@ -99,5 +99,71 @@ namespace ZBTools.Tests
                 Assert.Equal(new[] { "系统没有检测到加密锁，请检查加密锁是否正确连接，加密锁驱动是否正常安装！" }, shown);
             }
         }
+
+        // Answers what the program shows while `act` runs: 是否保存当前工程？ with Yes, a file dialog
+        // with `savePath` (closed, that is cancelled, when null), any other box with OK. Returns the
+        // message texts and "file dialog" for each dialog, in order.
+        static List<string> Answering(ZBFrm f, string savePath, Action act)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x != f && x.Visible).ToList())
+                    {
+                        string text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
+                        shown.Add(text ?? "file dialog");
+                        if (text == null && savePath != null)
+                        {
+                            List<Control> all = new List<Control> { box };
+                            for (int i = 0; i < all.Count; i++) all.AddRange(all[i].Controls.Cast<Control>());
+                            all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = savePath;
+                            all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                            continue;
+                        }
+                        box.DialogResult = text == "是否保存当前工程？" ? DialogResult.Yes : DialogResult.OK;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                act();
+            }
+            return shown;
+        }
+
+        static void Click(ZBFrm f, string handler)
+        {
+            typeof(ZBFrm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
+        }
+
+        [Fact]
+        public void CloseNewProject_SaveDialogCancelled_KeepsItOpenAndSaysNothingOfSuccess()
+        {
+            using (ZBFrm f = new ZBFrm())
+            {
+                f.Show();
+                Click(f, "bNew_ItemClick");
+                List<string> shown = Answering(f, null, () => Click(f, "bClosePrj_ItemClick"));
+                Assert.Equal(new[] { "是否保存当前工程？", "file dialog" }, shown);
+                Assert.True(Field<bool>(f, "g_bProject"));
+                Assert.Equal("", Field<string>(f, "g_strPrjPath"));
+            }
+        }
+
+        [Fact]
+        public void SaveAsNewProject_SavesItUnderTheNewName()
+        {
+            string prj = Path.Combine(TestPaths.NewDir(), "新.yqzf");
+            using (ZBFrm f = new ZBFrm())
+            {
+                f.Show();
+                Click(f, "bNew_ItemClick");
+                List<string> shown = Answering(f, prj, () => Click(f, "bSaveAs_ItemClick"));
+                Assert.Equal(new[] { "file dialog", "保存成功！" }, shown);
+                Assert.Equal(prj, Field<string>(f, "g_strPrjPath"));
+                Assert.Contains("<lantenia", File.ReadAllText(prj));
+            }
+        }
     }
 }
