@@ -419,9 +419,10 @@ namespace ZBTools
 
             try
             {
-                // The footer font is loaded from the Windows fonts folder. Identity-H encodes text
-                // by glyph ID, so the font file must be present or this call throws.
-                BaseFont baseFont = BaseFont.CreateFont(@"C:\WINDOWS\Fonts\SIMFANG.TTF", "Identity-H", false);
+                // The footer font is loaded from the Windows fonts folder; where that file is absent
+                // the numbers (digits only) use Helvetica, built into iTextSharp.
+                BaseFont baseFont = File.Exists(@"C:\WINDOWS\Fonts\SIMFANG.TTF") ? BaseFont.CreateFont(@"C:\WINDOWS\Fonts\SIMFANG.TTF", "Identity-H", false)
+                                                                                 : BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.WINANSI, false);
                 iTextSharp.text.Font font = new iTextSharp.text.Font(baseFont, 8);
 
                 int i = 0;
