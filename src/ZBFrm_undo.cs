@@ -579,7 +579,7 @@ namespace ZBTools
 
                     // The merged output is written to Doc01, then copied back over strDstPdf
                     // below.
-                    using (FileStream fsOutput = new FileStream(Doc01, FileMode.OpenOrCreate))
+                    using (FileStream fsOutput = new FileStream(Doc01, FileMode.Create))
                     {
                         MergePDF(readers_add, fsOutput, 0, strDstPdf);
                     }
