@@ -100,8 +100,12 @@ namespace ZBTools
                 System.util.NullValueDictionary<PdfName, int> exc = new System.util.NullValueDictionary<PdfName, int>();
                 exc[PdfName.Contents] = nSize * 2 + 2;
                 sap.PreClose(exc);
+                // A read loop: this iTextSharp's RangeStream answers -1 at its end, which CopyTo does not take.
+                Stream rs = sap.RangeStream;
+                byte[] buf = new byte[nSize];
                 using (FileStream range = File.Create(strRange))
-                    sap.RangeStream.CopyTo(range);
+                    for (int n; (n = rs.Read(buf, 0, buf.Length)) > 0; )
+                        range.Write(buf, 0, n);
                 byte[] sig = Convert.FromBase64String(UsbKeyBLL.GetFileSignature(strRange, agent, strCert));
                 byte[] contents = new byte[nSize];
                 Array.Copy(sig, contents, sig.Length);
