@@ -420,9 +420,8 @@ namespace ZBTools
             dCols.Columns.Add("NodeName", typeof(string));
 
             // PDFs are looked up in the unpacked folder beside the project file; for C:\p\a.yqzf
-            // that is C:\p\aydtmp~.
-            string strPrjPath = Path.Combine(Path.GetDirectoryName(g_strPrjPath),
-                                        Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~");//当前项目临时目录
+            // that is C:\p\aydtmp~, empty in a new project not yet saved.
+            string strPrjPath = g_strPrjDir;//当前项目临时目录
             XmlNodeList xnl = g_strXmlPrj.SelectNodes("lantenia/fileinfo/item[@pdf]");
             string strPdfFile, strPdf, strUp, strXPdf, strHasPdf, strHasSign, strSignFile, strPdfUrl;
             DataRow newRow;
