@@ -131,11 +131,13 @@ namespace ZBTools
             if (bBuild)
             {
                 //检查成功生成文件
-                OnGenZBFile();
                 DateTime t =System.DateTime.Now;
+                OnGenZBFile();
                 linkFilePath = saveDlg.FileName;
                 //如果文件存在那么需要将值进行更新
-                if (System.IO.File.Exists(saveDlg.FileName))
+                // Only a file written by this run: where OnGenZBFile stops (no key, dialog cancelled),
+                // saveDlg.FileName still names an older file, e.g. the project's own.
+                if (System.IO.File.Exists(saveDlg.FileName) && System.IO.File.GetLastWriteTime(saveDlg.FileName) >= t)
                 {
                     SetValueByDisplayName("最后生成时间", YDWord.GetChineseDate(t.ToString(), 2));
                     SetValueByDisplayName("最后生成路径", linkFilePath);
