@@ -816,16 +816,23 @@ namespace ZBTools
             }
             else if (strUrl.IndexOf("ZBWJ4.html") > 0)
             {
-                // These pages need no data pushed from C#.
-                return;
+                OnInitContractSpeicalItemsUploadPage();
             }
             else if (strUrl.IndexOf("ZBWJ6.html") > 0)
             {
-                return;
+                OnInitFBRQTYQFileUploadPage();
+                OnInitFBRYQFJQDFileUploadPage();
             }
             else if (strUrl.IndexOf("ZBWJ7.html") > 0)
             {
-                return;
+                OnInitFBRTGDCLFileUploadPage();
+            }
+            else if (strUrl.IndexOf("ZBWJ8.html") > 0)
+            {
+                OnInitZDSSJZCFileUploadPage();
+                OnInitXCJXMQKFileUploadPage();
+                OnInitXHFZCXGZHFileUploadPage();
+                OnInitOtherEconmicFileUploadPage();
             }
 
         }

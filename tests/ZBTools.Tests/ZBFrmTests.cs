@@ -99,5 +99,56 @@ namespace ZBTools.Tests
                 Assert.Equal(new[] { "系统没有检测到加密锁，请检查加密锁是否正确连接，加密锁驱动是否正常安装！" }, shown);
             }
         }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        [Fact]
+        public void Chapter7Upload_FromItsPage_PutsPdfListsItAndDeletes()
+        {
+            string prj = NewProject(), src = Path.Combine(TestPaths.NewDir(), "资料.pdf");
+            File.WriteAllText(src, "%PDF-1.4 chapter 7");
+            string pdf = Path.Combine(Path.GetDirectoryName(prj), "pydtmp~", "pdf", "第七章发包人提供的资料自拟文档.pdf");
+            using (ZBFrm f = new ZBFrm(prj))
+            {
+                f.Show();
+                TreeView tree = Field<TreeView>(f, "tvwZBFile");
+                PumpUntil(() => tree.Nodes.Count > 0);
+                WebBrowser web = Field<WebBrowser>(f, "WebMain");
+                Func<string> list = () => web.Document?.GetElementById("list")?.InnerText ?? "";
+                Action<string> press = v => web.Document.GetElementsByTagName("input").Cast<HtmlElement>().First(e => e.GetAttribute("value") == v).InvokeMember("click");
+                // The section tree's chapter 7 node leads to ZBWJ7.html, which lists the file as not uploaded.
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Name == "ZBWJ7.html");
+                typeof(ZBFrm).GetMethod("tvwZBFile_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                PumpUntil(() => list().EndsWith("否"));
+                Assert.Contains("第七章发包人提供的资料自拟文档.pdf", list());
+                List<string> shown = new List<string>();
+                using (Timer timer = new Timer { Interval = 300 })
+                {
+                    // The open dialog gets the PDF (Mono's DialogForm: name box and Open button); message boxes are read and closed.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form x in Application.OpenForms.Cast<Form>().Where(x => x != f && x.Visible).ToList())
+                        {
+                            string box = x.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(x) as string;
+                            if (box != null) { shown.Add(box); x.Close(); }
+                            else if (x.GetType().FullName.Contains("DialogForm"))
+                            {
+                                All(x).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = src;
+                                All(x).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    press("上传发包人提供的资料");
+                    PumpUntil(() => list().EndsWith("是"));
+                }
+                Assert.Equal(new[] { "添加成功！" }, shown);
+                Assert.Equal("%PDF-1.4 chapter 7", File.ReadAllText(pdf));
+                press("删除发包人提供的资料");
+                PumpUntil(() => list().EndsWith("否"));
+                Assert.EndsWith("否", list());
+                Assert.False(File.Exists(pdf));
+            }
+        }
     }
 }

@@ -11,3 +11,4 @@ function CheckData(){var f=flds(),i,e,n=0;for(i=0;i<f.length;i++){e=f[i];if(e.ge
 function testAlert(a){var e=g(a);if(e)e.setAttribute('style','background:#ff9');}
 function rows(){var s=txt();return s?JSON.parse(s):[];}
 function btn(v,c,i){return '<input type="button" value="'+v+'" onclick="'+c+'('+i+')" />';}
+function lst(id){var d=rows(),h='',i;for(i=0;i<d.length;i++)h+='<tr><td>'+d[i].strFileName+'</td><td>'+d[i].NodeName+'</td><td>'+d[i].HasPDF+'</td></tr>';g(id).innerHTML=h;}
