@@ -557,7 +557,8 @@ namespace ZBTools
                         }
                     }
                 }
-                else
+                // Also when no place was found (the deposit letter has no chapter eight), so Doc01 exists below.
+                if (docCollection.Count == 0)
                 {
                     File.Copy(strDstPdf, Doc01, true);
                     docCollection.Add(Doc01);
