@@ -100,10 +100,13 @@ namespace ZBTools.Tests
             }
         }
 
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
         // Answers what the program shows while `act` runs: 是否保存当前工程？ with Yes, a file dialog
-        // with `savePath` (closed, that is cancelled, when null), any other box with OK. Returns the
-        // message texts and "file dialog" for each dialog, in order.
-        static List<string> Answering(ZBFrm f, string savePath, Action act)
+        // (Mono's DialogForm: name box and Save/Open button) with `path` (closed, that is cancelled,
+        // when null), any other box with OK. Returns the message texts and "file dialog" for each
+        // dialog, in order.
+        static List<string> Answering(ZBFrm f, string path, Action act)
         {
             List<string> shown = new List<string>();
             using (Timer timer = new Timer { Interval = 300 })
@@ -114,12 +117,10 @@ namespace ZBTools.Tests
                     {
                         string text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
                         shown.Add(text ?? "file dialog");
-                        if (text == null && savePath != null)
+                        if (text == null && path != null)
                         {
-                            List<Control> all = new List<Control> { box };
-                            for (int i = 0; i < all.Count; i++) all.AddRange(all[i].Controls.Cast<Control>());
-                            all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = savePath;
-                            all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                            All(box).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                            All(box).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                             continue;
                         }
                         box.DialogResult = text == "是否保存当前工程？" ? DialogResult.Yes : DialogResult.OK;
@@ -163,6 +164,35 @@ namespace ZBTools.Tests
                 Assert.Equal(new[] { "file dialog", "保存成功！" }, shown);
                 Assert.Equal(prj, Field<string>(f, "g_strPrjPath"));
                 Assert.Contains("<lantenia", File.ReadAllText(prj));
+            }
+        }
+
+        [Fact]
+        public void Chapter7Upload_FromItsPage_PutsPdfListsItAndDeletes()
+        {
+            string prj = NewProject(), src = Path.Combine(TestPaths.NewDir(), "资料.pdf");
+            File.WriteAllText(src, "%PDF-1.4 chapter 7");
+            string pdf = Path.Combine(Path.GetDirectoryName(prj), "pydtmp~", "pdf", "第七章发包人提供的资料自拟文档.pdf");
+            using (ZBFrm f = new ZBFrm(prj))
+            {
+                f.Show();
+                TreeView tree = Field<TreeView>(f, "tvwZBFile");
+                PumpUntil(() => tree.Nodes.Count > 0);
+                WebBrowser web = Field<WebBrowser>(f, "WebMain");
+                Func<string> list = () => web.Document?.GetElementById("list")?.InnerText ?? "";
+                Action<string> press = v => web.Document.GetElementsByTagName("input").Cast<HtmlElement>().First(e => e.GetAttribute("value") == v).InvokeMember("click");
+                // The section tree's chapter 7 node leads to ZBWJ7.html, which lists the file as not uploaded.
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Name == "ZBWJ7.html");
+                typeof(ZBFrm).GetMethod("tvwZBFile_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                PumpUntil(() => list().EndsWith("否"));
+                Assert.Contains("第七章发包人提供的资料自拟文档.pdf", list());
+                List<string> shown = Answering(f, src, () => { press("上传发包人提供的资料"); PumpUntil(() => list().EndsWith("是")); });
+                Assert.Equal(new[] { "file dialog", "添加成功！" }, shown);
+                Assert.Equal("%PDF-1.4 chapter 7", File.ReadAllText(pdf));
+                press("删除发包人提供的资料");
+                PumpUntil(() => list().EndsWith("否"));
+                Assert.EndsWith("否", list());
+                Assert.False(File.Exists(pdf));
             }
         }
     }
