@@ -383,6 +383,7 @@ namespace ZBTools
             else
             {
                 bool blCanContiue = SavePBRowValue();
+                if (!blCanContiue) return;
 
                 gvPBMethodView.RefreshData();
                 this.popupContainerControl1.Hide();
@@ -398,11 +399,6 @@ namespace ZBTools
         {
             bool blCanContiue = true;
             DataRow currentRow = gvPBMethodView.GetDataRow(gvPBMethodView.FocusedRowHandle);
-            // Psys and Psbz are written before the score checks below, so they stay changed even
-            // when a check rejects the scores. Line breaks are stripped from Psys only, so it is
-            // stored as a single line; Psbz keeps them.
-            currentRow["Psys"] = Regex.Replace(txtPSYS.Text, @"[\r\n]", "");
-            currentRow["Psbz"] = txtPSBZ.Text;
             // The selected tab decides which scoring method is written to the row, not a stored
             // choice. Each branch zeroes the fields of the other two methods, so a saved row
             // carries one scheme's values.
@@ -499,7 +495,6 @@ namespace ZBTools
                         MessageBox.Show("【等级区间分】优良中差必须由高到低依次设分、最高分必须大于最低分！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         blCanContiue = false;
                     }
-                    blCanContiue = true;
                     if (blCanContiue)
                     {
 
@@ -540,6 +535,12 @@ namespace ZBTools
                     break;
 
             }
+            // Psys and Psbz are written only when the scores pass, so a refused row is left as it
+            // was. Line breaks are stripped from Psys only, so it is stored as a single line; Psbz
+            // keeps them.
+            if (!blCanContiue) return false;
+            currentRow["Psys"] = Regex.Replace(txtPSYS.Text, @"[\r\n]", "");
+            currentRow["Psbz"] = txtPSBZ.Text;
 
             gvPBMethodView.RefreshRow(gvPBMethodView.FocusedRowHandle);
             return blCanContiue;
@@ -810,6 +811,7 @@ namespace ZBTools
             if (string.IsNullOrEmpty(strGetData)) 
             {
                 MessageBox.Show("未找到默认值项目！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             };
             BindData(strGetData, g_PBCategory);
         }

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using DevExpress.XtraBars;
 using Xunit;
 using ZBTools.BLL;
 
@@ -15,9 +18,9 @@ namespace ZBTools.Tests
     // ZBFrm created and shown as Program.Main does, under Xvfb with the stand-in browser engine.
     public class ZBFrmTests
     {
-        static T Field<T>(ZBFrm f, string name)
+        static T Field<T>(object f, string name)
         {
-            return (T)typeof(ZBFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
         static void PumpUntil(Func<bool> done)
@@ -28,6 +31,28 @@ namespace ZBTools.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        // Runs a step while the message boxes it shows are read (Mono's msgbox_text) and answered Yes.
+        static List<string> Boxes(Action step)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text == null) continue;
+                        shown.Add((string)text.GetValue(box));
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+                step();
+            }
+            return shown;
         }
 
         static string NewProject()
@@ -88,15 +113,75 @@ namespace ZBTools.Tests
             {
                 f.Show();
                 PumpUntil(() => Field<TreeView>(f, "tvwZBFile").Nodes.Count > 0);
-                List<string> shown = new List<string>();
-                using (Timer timer = new Timer { Interval = 300 })
-                {
-                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x != f).ToList()) { shown.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text); box.Close(); } };
-                    timer.Start();
-                    typeof(ZBFrm).GetMethod("OnGenZBFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
-                }
-                // Only the no-key message (read from Mono's message box): nothing after the check runs.
+                List<string> shown = Boxes(() => typeof(ZBFrm).GetMethod("OnGenZBFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null));
+                // Only the no-key message: nothing after the check runs.
                 Assert.Equal(new[] { "系统没有检测到加密锁，请检查加密锁是否正确连接，加密锁驱动是否正常安装！" }, shown);
+            }
+        }
+
+        // The 技术部分 scoring editor as OnJLFAPBMethodSetting opens it (here not modal).
+        static FrmJLFAPBMethod ScoringEditor(ZBFrm zb, string json)
+        {
+            zb.g_PBSettingType = "评分标准其他评分标准";
+            zb.g_PBSettingJson = json;
+            FrmJLFAPBMethod ed = new FrmJLFAPBMethod(zb);
+            ed.Show();
+            return ed;
+        }
+
+        // 添加行, a name and the scores typed on a tab of the row editor, then 确定: the boxes shown.
+        static List<string> AddRow(FrmJLFAPBMethod ed, int tab, params string[] scores)
+        {
+            string[][] names = { null, new[] { "calDJFY", "calDJFL", "calDJFZ", "calDJFC" },
+                new[] { "calQJFYMax", "calQJFYMin", "calQJFLMax", "calQJFLMin", "calQJFZMax", "calQJFZMin", "calQJFCMax", "calQJFCMin" } };
+            Field<BarItem>(ed, "btnNewRow").PerformClick();
+            Field<TextBox>(ed, "txtPSYS").Text = "合理化建议";
+            Field<TextBox>(ed, "txtPSBZ").Text = "建议合理可行";
+            Field<TabControl>(ed, "xTabPFMethod").SelectedIndex = tab;
+            for (int i = 0; i < scores.Length; i++) Field<TextBox>(ed, names[tab][i]).Text = scores[i];
+            return Boxes(() => Field<Button>(ed, "btnConfirm").PerformClick());
+        }
+
+        static DataTable Rows(FrmJLFAPBMethod ed) => (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource;
+
+        [Fact]
+        public void ScoringEditor_RefusedGradeScores_StayInTheEditorUnwritten()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, ""))
+            {
+                Assert.Equal(new[] { "【等级分】优良中差必须由高到低依次设分！" }, AddRow(ed, 1, "5", "6", "7", "8"));
+                Assert.True(Field<Control>(ed, "popupContainerControl1").Visible);
+                Assert.Equal("", Rows(ed).Rows[0]["Psys"] + "");
+                // 取消 then drops the new row, as it was left without a name.
+                Field<Button>(ed, "btnCancel").PerformClick();
+                Assert.Empty(Rows(ed).Rows);
+            }
+        }
+
+        [Fact]
+        public void ScoringEditor_RefusedRangeGradeScores_AreNotStored()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, ""))
+            {
+                Assert.Equal(new[] { "【等级区间分】优良中差必须由高到低依次设分、最高分必须大于最低分！" }, AddRow(ed, 2, "5", "4", "12", "9", "3", "2", "1", "0"));
+                Assert.Equal("", Rows(ed).Rows[0]["PingFenMethod"] + "");
+            }
+        }
+
+        [Fact]
+        public void ScoringEditor_RestoreDefaultWithoutDefault_KeepsTheRows()
+        {
+            XmlDocument template = new XmlDocument();
+            template.Load(Path.Combine(Application.StartupPath, "jl_zb.xml"));
+            string rows = template.SelectSingleNode("lantenia/displayfield/item[@displayname='评分标准其他评分标准默认值']/@value").Value;
+            // No project open: no default is found for the category.
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, rows))
+            {
+                Assert.Equal(new[] { "恢复默认值将覆盖所有当前已设置的评审项，确认恢复吗？", "未找到默认值项目！" }, Boxes(() => Field<BarItem>(ed, "btnSetDefault").PerformClick()));
+                Assert.Single(Rows(ed).Rows);
             }
         }
     }
