@@ -252,6 +252,11 @@ namespace ZBTools
             // bool.Parse throws unless the value is "True" or "False" in any letter case.
             if (bool.Parse(chkEnableRemind.EditValue + ""))
             {
+                // The minutes typed in 提醒间隔, worked out as txtRemindTime_EditValueChanged does.
+                string strRemindTime = txtRemindTime.EditValue + "";
+                if (string.IsNullOrEmpty(strRemindTime) || int.Parse(strRemindTime) < 1)
+                    strRemindTime = "15";
+                m_Timer_Remind.Interval = int.Parse(strRemindTime) * 60 * 1000;
                 m_Timer_Remind.Enabled = true;
             }
             else
@@ -273,7 +278,7 @@ namespace ZBTools
             if (bool.Parse(chkEnableRemind.EditValue + ""))
             {
                 // The entry is in minutes. 15 gives 15 × 60 × 1000 = 900000 ms.
-                m_Timer_Remind.Interval = int.Parse(txtRemindTime.EditValue + "") * 60 * 1000;
+                m_Timer_Remind.Interval = int.Parse(strRemindTime) * 60 * 1000;
             }
         }
         #endregion

@@ -184,5 +184,25 @@ namespace ZBTools.Tests
                 Assert.Single(Rows(ed).Rows);
             }
         }
+
+        [Fact]
+        public void SaveRemind_TimerTakesTheMinutesWorkedOut()
+        {
+            using (ZBFrm f = new ZBFrm())
+            {
+                BarEditItem chk = Field<BarEditItem>(f, "chkEnableRemind"), minutes = Field<BarEditItem>(f, "txtRemindTime");
+                Timer timer = Field<Timer>(f, "m_Timer_Remind");
+                minutes.EditValue = "1";
+                chk.EditValue = true;
+                Assert.Equal(60 * 1000, timer.Interval);
+                // With the box ticked, an empty entry and one below 1 give 15 minutes.
+                minutes.EditValue = "";
+                Assert.Equal(15 * 60 * 1000, timer.Interval);
+                minutes.EditValue = "1";
+                minutes.EditValue = "0";
+                Assert.Equal(15 * 60 * 1000, timer.Interval);
+                chk.EditValue = false;
+            }
+        }
     }
 }
