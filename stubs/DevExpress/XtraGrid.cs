@@ -175,11 +175,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (editColumn != null && (d.CurrentCell.RowIndex != editRow || d.CurrentCell.OwningColumn.Tag != editColumn)) CloseEditor();
                     focused = d.CurrentCell.RowIndex;
                 };
-                d.CellFormatting += (s, e) =>
+                d.CellPainting += (s, e) =>   // Mono draws a check-box cell from its raw value, without CellFormatting
                 {
-                    if (e.RowIndex < 0 || !(d.Columns[e.ColumnIndex].Tag is GridColumn c) || !(c.ColumnEdit is RepositoryItemCheckEdit ce)) return;
-                    e.Value = c == editColumn && e.RowIndex == editRow ? editValue : ce.IsChecked(e.Value);
-                    e.FormattingApplied = true;
+                    if (e.RowIndex < 0 || e.ColumnIndex < 0 || !(d.Columns[e.ColumnIndex].Tag is GridColumn c) || !(c.ColumnEdit is RepositoryItemCheckEdit ce)) return;
+                    e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+                    bool on = c == editColumn && e.RowIndex == editRow ? editValue : ce.IsChecked(e.Value);
+                    CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                        on ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+                    e.Handled = true;
                 };
                 d.CellMouseClick += (s, e) =>
                 {
