@@ -224,7 +224,9 @@ namespace DevExpress.XtraBars.Ribbon
                 y += (group.Items.Count + cols - 1) / cols * h;
             }
             panel.Size = new Size(2 + cols * w, y + 2);
-            dropDown.Items.Add(new ToolStripControlHost(panel) { AutoSize = false, Size = panel.Size });
+            var host = new ToolStripControlHost(panel) { AutoSize = false, Size = panel.Size };
+            GC.SuppressFinalize(host);   // Mono's host disposes its panel when finalized, off the UI thread: a crash at exit
+            dropDown.Items.Add(host);
             dropDown.Show(owner, new Point(0, owner.Height));
         }
     }
