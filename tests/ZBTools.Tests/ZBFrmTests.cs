@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using DevExpress.XtraBars;
 using Xunit;
 using ZBTools.BLL;
 
@@ -15,9 +18,9 @@ namespace ZBTools.Tests
     // ZBFrm created and shown as Program.Main does, under Xvfb with the stand-in browser engine.
     public class ZBFrmTests
     {
-        static T Field<T>(ZBFrm f, string name)
+        static T Field<T>(object f, string name)
         {
-            return (T)typeof(ZBFrm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            return (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
         static void PumpUntil(Func<bool> done)
@@ -28,6 +31,42 @@ namespace ZBTools.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        // Runs a step while what it shows is answered: message boxes (Mono's msgbox_text) with Yes, a
+        // file dialog (Mono's DialogForm: name box and Save/Open button) with `path`, or closed, that
+        // is cancelled, when there is none. Returns the message texts and "file dialog" for each
+        // dialog, in order.
+        static List<string> Boxes(Action step, string path = null)
+        {
+            List<string> shown = new List<string>();
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.Visible).ToList())
+                    {
+                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                        {
+                            shown.Add((string)text.GetValue(box));
+                            box.DialogResult = DialogResult.Yes;
+                        }
+                        else if (box.GetType().FullName.Contains("DialogForm"))
+                        {
+                            shown.Add("file dialog");
+                            if (path == null) { box.Close(); continue; }
+                            All(box).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                            All(box).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                step();
+            }
+            return shown;
         }
 
         static string NewProject()
@@ -88,49 +127,96 @@ namespace ZBTools.Tests
             {
                 f.Show();
                 PumpUntil(() => Field<TreeView>(f, "tvwZBFile").Nodes.Count > 0);
-                List<string> shown = new List<string>();
-                using (Timer timer = new Timer { Interval = 300 })
-                {
-                    timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x != f).ToList()) { shown.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string ?? box.Text); box.Close(); } };
-                    timer.Start();
-                    typeof(ZBFrm).GetMethod("OnGenZBFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
-                }
-                // Only the no-key message (read from Mono's message box): nothing after the check runs.
+                List<string> shown = Boxes(() => typeof(ZBFrm).GetMethod("OnGenZBFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null));
+                // Only the no-key message: nothing after the check runs.
                 Assert.Equal(new[] { "系统没有检测到加密锁，请检查加密锁是否正确连接，加密锁驱动是否正常安装！" }, shown);
             }
         }
 
-        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-        // Answers what the program shows while `act` runs: 是否保存当前工程？ with Yes, a file dialog
-        // (Mono's DialogForm: name box and Save/Open button) with `path` (closed, that is cancelled,
-        // when null), any other box with OK. Returns the message texts and "file dialog" for each
-        // dialog, in order.
-        static List<string> Answering(ZBFrm f, string path, Action act)
+        // The 技术部分 scoring editor as OnJLFAPBMethodSetting opens it (here not modal).
+        static FrmJLFAPBMethod ScoringEditor(ZBFrm zb, string json)
         {
-            List<string> shown = new List<string>();
-            using (Timer timer = new Timer { Interval = 300 })
+            zb.g_PBSettingType = "评分标准其他评分标准";
+            zb.g_PBSettingJson = json;
+            FrmJLFAPBMethod ed = new FrmJLFAPBMethod(zb);
+            ed.Show();
+            return ed;
+        }
+
+        // 添加行, a name and the scores typed on a tab of the row editor, then 确定: the boxes shown.
+        static List<string> AddRow(FrmJLFAPBMethod ed, int tab, params string[] scores)
+        {
+            string[][] names = { null, new[] { "calDJFY", "calDJFL", "calDJFZ", "calDJFC" },
+                new[] { "calQJFYMax", "calQJFYMin", "calQJFLMax", "calQJFLMin", "calQJFZMax", "calQJFZMin", "calQJFCMax", "calQJFCMin" } };
+            Field<BarItem>(ed, "btnNewRow").PerformClick();
+            Field<TextBox>(ed, "txtPSYS").Text = "合理化建议";
+            Field<TextBox>(ed, "txtPSBZ").Text = "建议合理可行";
+            Field<TabControl>(ed, "xTabPFMethod").SelectedIndex = tab;
+            for (int i = 0; i < scores.Length; i++) Field<TextBox>(ed, names[tab][i]).Text = scores[i];
+            return Boxes(() => Field<Button>(ed, "btnConfirm").PerformClick());
+        }
+
+        static DataTable Rows(FrmJLFAPBMethod ed) => (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource;
+
+        [Fact]
+        public void ScoringEditor_RefusedGradeScores_StayInTheEditorUnwritten()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, ""))
             {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x != f && x.Visible).ToList())
-                    {
-                        string text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string;
-                        shown.Add(text ?? "file dialog");
-                        if (text == null && path != null)
-                        {
-                            All(box).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                            All(box).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-                            continue;
-                        }
-                        box.DialogResult = text == "是否保存当前工程？" ? DialogResult.Yes : DialogResult.OK;
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                act();
+                Assert.Equal(new[] { "【等级分】优良中差必须由高到低依次设分！" }, AddRow(ed, 1, "5", "6", "7", "8"));
+                Assert.True(Field<Control>(ed, "popupContainerControl1").Visible);
+                Assert.Equal("", Rows(ed).Rows[0]["Psys"] + "");
+                // 取消 then drops the new row, as it was left without a name.
+                Field<Button>(ed, "btnCancel").PerformClick();
+                Assert.Empty(Rows(ed).Rows);
             }
-            return shown;
+        }
+
+        [Fact]
+        public void ScoringEditor_RefusedRangeGradeScores_AreNotStored()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, ""))
+            {
+                Assert.Equal(new[] { "【等级区间分】优良中差必须由高到低依次设分、最高分必须大于最低分！" }, AddRow(ed, 2, "5", "4", "12", "9", "3", "2", "1", "0"));
+                Assert.Equal("", Rows(ed).Rows[0]["PingFenMethod"] + "");
+            }
+        }
+
+        [Fact]
+        public void ScoringEditor_RestoreDefaultWithoutDefault_KeepsTheRows()
+        {
+            XmlDocument template = new XmlDocument();
+            template.Load(Path.Combine(Application.StartupPath, "jl_zb.xml"));
+            string rows = template.SelectSingleNode("lantenia/displayfield/item[@displayname='评分标准其他评分标准默认值']/@value").Value;
+            // No project open: no default is found for the category.
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmJLFAPBMethod ed = ScoringEditor(zb, rows))
+            {
+                Assert.Equal(new[] { "恢复默认值将覆盖所有当前已设置的评审项，确认恢复吗？", "未找到默认值项目！" }, Boxes(() => Field<BarItem>(ed, "btnSetDefault").PerformClick()));
+                Assert.Single(Rows(ed).Rows);
+            }
+        }
+
+        [Fact]
+        public void SaveRemind_TimerTakesTheMinutesWorkedOut()
+        {
+            using (ZBFrm f = new ZBFrm())
+            {
+                BarEditItem chk = Field<BarEditItem>(f, "chkEnableRemind"), minutes = Field<BarEditItem>(f, "txtRemindTime");
+                Timer timer = Field<Timer>(f, "m_Timer_Remind");
+                minutes.EditValue = "1";
+                chk.EditValue = true;
+                Assert.Equal(60 * 1000, timer.Interval);
+                // With the box ticked, an empty entry and one below 1 give 15 minutes.
+                minutes.EditValue = "";
+                Assert.Equal(15 * 60 * 1000, timer.Interval);
+                minutes.EditValue = "1";
+                minutes.EditValue = "0";
+                Assert.Equal(15 * 60 * 1000, timer.Interval);
+                chk.EditValue = false;
+            }
         }
 
         static void Click(ZBFrm f, string handler)
@@ -145,7 +231,7 @@ namespace ZBTools.Tests
             {
                 f.Show();
                 Click(f, "bNew_ItemClick");
-                List<string> shown = Answering(f, null, () => Click(f, "bClosePrj_ItemClick"));
+                List<string> shown = Boxes(() => Click(f, "bClosePrj_ItemClick"));
                 Assert.Equal(new[] { "是否保存当前工程？", "file dialog" }, shown);
                 Assert.True(Field<bool>(f, "g_bProject"));
                 Assert.Equal("", Field<string>(f, "g_strPrjPath"));
@@ -160,7 +246,7 @@ namespace ZBTools.Tests
             {
                 f.Show();
                 Click(f, "bNew_ItemClick");
-                List<string> shown = Answering(f, prj, () => Click(f, "bSaveAs_ItemClick"));
+                List<string> shown = Boxes(() => Click(f, "bSaveAs_ItemClick"), prj);
                 Assert.Equal(new[] { "file dialog", "保存成功！" }, shown);
                 Assert.Equal(prj, Field<string>(f, "g_strPrjPath"));
                 Assert.Contains("<lantenia", File.ReadAllText(prj));
@@ -186,7 +272,7 @@ namespace ZBTools.Tests
                 typeof(ZBFrm).GetMethod("tvwZBFile_NodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
                 PumpUntil(() => list().EndsWith("否"));
                 Assert.Contains("第七章发包人提供的资料自拟文档.pdf", list());
-                List<string> shown = Answering(f, src, () => { press("上传发包人提供的资料"); PumpUntil(() => list().EndsWith("是")); });
+                List<string> shown = Boxes(() => { press("上传发包人提供的资料"); PumpUntil(() => list().EndsWith("是")); }, src);
                 Assert.Equal(new[] { "file dialog", "添加成功！" }, shown);
                 Assert.Equal("%PDF-1.4 chapter 7", File.ReadAllText(pdf));
                 press("删除发包人提供的资料");
