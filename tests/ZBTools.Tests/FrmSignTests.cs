@@ -3,26 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using iTextSharp.text.pdf;
 using Xunit;
 
 namespace ZBTools.Tests
 {
     public class FrmSignTests
     {
-        static string NewPdf()
-        {
-            string pdf = Path.Combine(TestPaths.NewDir(), "a.pdf");
-            using (FileStream fs = new FileStream(pdf, FileMode.Create))
-            {
-                iTextSharp.text.Document doc = new iTextSharp.text.Document();
-                PdfWriter.GetInstance(doc, fs);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph("1"));
-                doc.Close();
-            }
-            return pdf;
-        }
+        static string NewPdf() => TestPaths.NewPdf(Path.Combine(TestPaths.NewDir(), "a.pdf"), "1");
 
         [Fact]
         public void Sign_WithoutCAKey_StopsWithItsMessage()

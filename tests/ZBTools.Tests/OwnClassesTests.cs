@@ -79,17 +79,7 @@ namespace ZBTools.Tests
             string cover = Path.Combine(dir, "cover.jpg");
             using (Bitmap bmp = new Bitmap(60, 80))
                 bmp.Save(cover, ImageFormat.Jpeg);
-            string list = Path.Combine(dir, "totaldescription.pdf");
-            using (FileStream fs = new FileStream(list, FileMode.Create))
-            {
-                iTextSharp.text.Document doc = new iTextSharp.text.Document();
-                PdfWriter.GetInstance(doc, fs);
-                doc.Open();
-                doc.Add(new iTextSharp.text.Paragraph("1"));
-                doc.NewPage();
-                doc.Add(new iTextSharp.text.Paragraph("2"));
-                doc.Close();
-            }
+            string list = TestPaths.NewPdf(Path.Combine(dir, "totaldescription.pdf"), "1", "2");
             string output = Path.Combine(dir, "商务标文件.pdf");
 
             new BILLBLL().GenZBBillPDF(Path.Combine(dir, "zb.enzf"), output, cover, list);
