@@ -252,11 +252,7 @@ namespace ZBTools
             // bool.Parse throws unless the value is "True" or "False" in any letter case.
             if (bool.Parse(chkEnableRemind.EditValue + ""))
             {
-                // The minutes typed in 提醒间隔, worked out as txtRemindTime_EditValueChanged does.
-                string strRemindTime = txtRemindTime.EditValue + "";
-                if (string.IsNullOrEmpty(strRemindTime) || int.Parse(strRemindTime) < 1)
-                    strRemindTime = "15";
-                m_Timer_Remind.Interval = int.Parse(strRemindTime) * 60 * 1000;
+                m_Timer_Remind.Interval = int.Parse(GetRemindTime()) * 60 * 1000;
                 m_Timer_Remind.Enabled = true;
             }
             else
@@ -265,7 +261,8 @@ namespace ZBTools
             }
         }
 
-        private void txtRemindTime_EditValueChanged(object sender, EventArgs e)
+        // The minutes typed in 提醒间隔.
+        private string GetRemindTime()
         {
             string strRemindTime = txtRemindTime.EditValue + "";
             if (string.IsNullOrEmpty(strRemindTime))
@@ -273,6 +270,12 @@ namespace ZBTools
             // A non-numeric entry throws here. An empty or below-1 entry is stored as 15 minutes.
             if (int.Parse(strRemindTime) < 1)
                 strRemindTime = "15";
+            return strRemindTime;
+        }
+
+        private void txtRemindTime_EditValueChanged(object sender, EventArgs e)
+        {
+            string strRemindTime = GetRemindTime();
 
             ConfigAppSettings.SetValue("SaveRemindTime", strRemindTime);
             if (bool.Parse(chkEnableRemind.EditValue + ""))
