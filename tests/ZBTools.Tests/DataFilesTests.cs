@@ -14,7 +14,7 @@ namespace ZBTools.Tests
     {
         static readonly string Out = Path.GetDirectoryName(typeof(DataFilesTests).Assembly.Location);
 
-        static XmlDocument Template()
+        internal static XmlDocument Template()
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(Out, "jl_zb.xml"));
@@ -22,7 +22,7 @@ namespace ZBTools.Tests
         }
 
         // The displayfield names and values as ZBFrm.SerialValueFromXml hands them to the BLL.
-        static ArrayList[] Fields(XmlDocument doc)
+        internal static ArrayList[] Fields(XmlDocument doc)
         {
             ArrayList names = new ArrayList(), values = new ArrayList();
             foreach (XmlElement e in doc.SelectNodes("lantenia/displayfield/item[@field and @displayname and @value]"))

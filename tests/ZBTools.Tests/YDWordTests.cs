@@ -108,6 +108,26 @@ namespace ZBTools.Tests
         }
 
         [Fact]
+        public void GetZBDocFile_PreQualificationTemplate_AppendixRowsUnderChapter8()
+        {
+            string dst = Path.Combine(TestPaths.NewDir(), "招标文件.doc");
+            string tpl = Path.Combine(Path.GetDirectoryName(typeof(YDWordTests).Assembly.Location), "wwwrootx", "jl", "zb", "招标文件文字部分预审.docx");
+            // The shipped project's values, with the pre-qualification type and an own appendix row put first so they win the lookup.
+            ArrayList[] p = DataFilesTests.Fields(DataFilesTests.Template());
+            ArrayList names = p[0], values = p[1];
+            names.InsertRange(0, new[] { "招标方式及资格审查方式组合值", "投标函附录自拟内容" });
+            values.InsertRange(0, new[] { "6", "{\"rows\":[{\"Xh\":\"3\",\"TKName\":\"自拟条款\",\"TKContent\":\"自拟内容\"}]}" });
+
+            Assert.Equal(dst, YDWord.GetZBDocFile(Path.Combine(Path.GetDirectoryName(dst), "prj"), tpl, dst, ref names, ref values));
+
+            Body b = Read(dst);
+            string[] texts = Texts(b);
+            Assert.InRange(Array.IndexOf(texts, "第七章 发包人提供的资料"), 0, Array.IndexOf(texts, "第八章  投标文件格式") - 1);
+            string[] appendix = b.Descendants<Table>().Select((t, i) => Rows(b, i)).Single(r => r.Contains("3|自拟条款|自拟内容"));
+            Assert.StartsWith("1|投标有效期|", appendix[1]);
+        }
+
+        [Fact]
         public void GetZBDocFile_SelfDraftedContractMissing_Stops()
         {
             string dir = TestPaths.NewDir(), dst = Path.Combine(dir, "招标文件.doc");
