@@ -459,6 +459,26 @@ namespace ZBTools
             OnInitPdfPage();
         }
         /// <summary>
+        /// Fills the tender template into strDstWord. Version 0 fills the template directly; later
+        /// versions compare with the previous project so the document can show amendments.
+        /// </summary>
+        private string GetZBOrDYDocFile(string strSrcWord, string strDstWord, ref ArrayList arrValue, ref ArrayList arrSizeMove)
+        {
+            if (g_nCurrentVersion == 0)
+                return YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
+            if (g_nCurrentVersion < 0)
+                return strDstWord;
+            ArrayList arrDiff = new ArrayList();
+            ArrayList arrOldItemPath = new ArrayList();
+            ArrayList arrDiffType = new ArrayList();
+            ArrayList arrValueOld = new ArrayList();
+            ArrayList arrSizeMoveOld = new ArrayList();
+
+            ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld);
+            return YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld);
+        }
+
+        /// <summary>
         /// Mirrors OnMakePDF without its own progress dialog or messages, because OnMakeAllPDF runs
         /// it inside its progress callback. When not saving as PDF it does nothing after building
         /// the Word file.
@@ -520,24 +540,7 @@ namespace ZBTools
             }
             else
             {
-                 
-                // Version 0 fills the template directly; later versions compare with the previous
-                // project so the document can show amendments.
-                if (g_nCurrentVersion == 0)
-                {
-                    strDstWord = YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
-                }
-                else if (g_nCurrentVersion > 0)
-                {
-                    ArrayList arrDiff = new ArrayList();
-                    ArrayList arrOldItemPath = new ArrayList();
-                    ArrayList arrDiffType = new ArrayList();
-                    ArrayList arrValueOld = new ArrayList();
-                    ArrayList arrSizeMoveOld = new ArrayList();
-
-                    ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld);
-                    strDstWord = YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld);
-                }                 
+                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
             }
 
 
@@ -651,22 +654,7 @@ namespace ZBTools
             }
             else
             {
-
-                if (g_nCurrentVersion == 0)
-                {
-                    strDstWord = YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
-                }
-                else if (g_nCurrentVersion > 0)
-                {
-                    ArrayList arrDiff = new ArrayList();
-                    ArrayList arrOldItemPath = new ArrayList();
-                    ArrayList arrDiffType = new ArrayList();
-                    ArrayList arrValueOld = new ArrayList();
-                    ArrayList arrSizeMoveOld = new ArrayList();
-
-                    ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld);
-                    strDstWord = YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld);
-                }
+                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
             }
 
 

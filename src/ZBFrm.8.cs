@@ -78,20 +78,7 @@ namespace ZBTools
             ArrayList arrValue = new ArrayList();
             ArrayList arrSizeMove = new ArrayList();
             SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
-            if (g_nCurrentVersion == 0)
-            {
-                YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
-            }
-            else
-            {
-                ArrayList arrDiff = new ArrayList();
-                ArrayList arrOldItemPath = new ArrayList();
-                ArrayList arrDiffType = new ArrayList();
-                ArrayList arrValueOld = new ArrayList();
-                ArrayList arrSizeMoveOld = new ArrayList();
-                ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld);
-                YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld);
-            }
+            GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
             ctrl.CurrentValue = 100;
         }
 
