@@ -498,10 +498,10 @@ namespace ZBTools.BLL
                 decimal D28 = new decimal(0);
                 D28 = 28;
                 string Titou = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分投标报价总分");
-                // decimal.Parse throws if this field is empty or not numeric, so a blank price
-                // total aborts the whole check instead of adding a problem entry. The same holds
-                // for the credit, performance, lead and staff totals and the plan total below.
-                decimal TiTousz = decimal.Parse(Titou);
+                // An empty or non-numeric total counts as 0, as the section totals above, so the
+                // check goes on. The same holds for the credit, performance, lead and staff totals
+                // and the plan total below.
+                decimal.TryParse(Titou, out decimal TiTousz);
 
                 // The bid-price total is a lower bound: it must be 28 or more. The credit,
                 // performance, lead and staff totals and the plan total below are upper bounds.
@@ -523,9 +523,9 @@ namespace ZBTools.BLL
                 {
                     string cgzdkfbz1 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标价低于基准价扣分标准");
                     string cgzdkfbz2 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标价高于基准价扣分标准");
-                    // If either rate is empty, only the "must set a value" message is added and
-                    // the ratio is not checked.
-                    if (string.IsNullOrEmpty(cgzdkfbz1) || string.IsNullOrEmpty(cgzdkfbz2))
+                    // If either rate is empty or not a number, only the "must set a value"
+                    // message is added and the ratio is not checked.
+                    if (!decimal.TryParse(cgzdkfbz1, out decimal dcgzdkfbz1) || !decimal.TryParse(cgzdkfbz2, out decimal dcgzdkfbz2))
                     {
                         ArrName.Add("第三章 评标办法");
                         ArrUrl.Add(URLstr);
@@ -535,13 +535,10 @@ namespace ZBTools.BLL
                     }
                     else
                     {
-                        decimal dcgzdkfbz1 = decimal.Parse(cgzdkfbz1);
-                        decimal dcgzdkfbz2 = decimal.Parse(cgzdkfbz2);
-                        // The ratio is "above" divided by "below". A "below" value of 0 throws
-                        // DivideByZeroException here, because only emptiness is checked before
-                        // this. Example: below 2 and above 3 gives 1.5 and passes, while above 2.9
-                        // gives 1.45 and is reported.
-                        if ((dcgzdkfbz2 / dcgzdkfbz1) < decimal.Parse("1.5"))
+                        // "Above" must be at least 1.5 times "below", compared without dividing,
+                        // so a "below" of 0 passes. Example: below 2 and above 3 passes, while
+                        // above 2.9 is reported.
+                        if (dcgzdkfbz2 < dcgzdkfbz1 * decimal.Parse("1.5"))
                         {
                             ArrName.Add("第三章 评标办法");
                             ArrUrl.Add(URLstr);
@@ -556,7 +553,7 @@ namespace ZBTools.BLL
                 decimal D4 = new decimal(0);
                 D4 = 4;
                 string XYXY = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分信用总分");
-                decimal XYsz = decimal.Parse(XYXY);
+                decimal.TryParse(XYXY, out decimal XYsz);
 
                 if (XYsz > D4)
                 {
@@ -571,7 +568,7 @@ namespace ZBTools.BLL
                 decimal D6 = new decimal(0);
                 D6 = 6;
                 string YJ = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分业绩总分");
-                decimal YJsz = decimal.Parse(YJ);
+                decimal.TryParse(YJ, out decimal YJsz);
 
                 if (YJsz > D6)
                 {
@@ -586,7 +583,7 @@ namespace ZBTools.BLL
                 decimal D7 = new decimal(0);
                 D7 = 7;
                 string SXFZR = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分项目总负责人总分");
-                decimal sxfzrsz = decimal.Parse(SXFZR);
+                decimal.TryParse(SXFZR, out decimal sxfzrsz);
 
                 if (sxfzrsz > D7)
                 {
@@ -600,7 +597,7 @@ namespace ZBTools.BLL
                 decimal D25 = new decimal(0);
                 D25 = 25;
                 string QTRY = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分咨询机构其他人员总分");
-                decimal qtrysz = decimal.Parse(QTRY);
+                decimal.TryParse(QTRY, out decimal qtrysz);
 
                 if (qtrysz > D25)
                 {
@@ -614,7 +611,7 @@ namespace ZBTools.BLL
                 decimal D30 = new decimal(0);
                 D30 = 30;
                 string Sqfy = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术部分全过程工程咨询服务实施方案总分");
-                decimal sqfysz = decimal.Parse(Sqfy);
+                decimal.TryParse(Sqfy, out decimal sqfysz);
 
                 if (sqfysz > D30)
                 {

@@ -97,6 +97,13 @@ namespace ZBTools.Tests
 
             errors = check(Project("采用合同格式", "1"));
             Assert.Equal(new[] { "upcontract.html|未上传WORD文档！" }, errors);
+
+            // Blank totals count as 0 and a zero below-base rate is compared, not divided by: the check goes on to the end.
+            errors = check(Project("评分标准商务部分投标报价总分", "", "评分标准商务部分信用总分", "", "评分标准技术部分全过程工程咨询服务实施方案总分", "",
+                "投标报价评审模式二勾选", "1", "评分标准评标价低于基准价扣分标准", "0", "评分标准评标价高于基准价扣分标准", "0.6", "采用合同格式", "1"));
+            Assert.Equal(new[] { "ZBWJ3.html|“投标报价”分值必须大于或等于28分！", "upcontract.html|未上传WORD文档！" }, errors);
+            errors = check(Project("投标报价评审模式二勾选", "1", "评分标准评标价低于基准价扣分标准", "0.2分", "评分标准评标价高于基准价扣分标准", "0.6"));
+            Assert.Equal(new[] { "ZBWJ3.html|评分标准评标价低于或高于基准价扣分标准必须设置分值！" }, errors);
         }
 
         [Fact]
