@@ -206,6 +206,12 @@ namespace ZBTools.BLL
             }
             return jsonString;
         }
+        // A path as an XPath string literal: one holding an apostrophe is joined with concat()
+        // from quoted pieces, so any path makes a valid query.
+        private static string XPathLiteral(string text)
+        {
+            return text.Contains("'") ? "concat('" + text.Replace("'", "',\"'\",'") + "')" : "'" + text + "'";
+        }
         public Boolean DeleteZBProjectSummary(string path)
         {
             bool result = false;
@@ -219,12 +225,10 @@ namespace ZBTools.BLL
 
                 // Items are stored in two path forms. AddZBProjectSummary doubles backslashes,
                 // while UpdateLastProject writes the path as given, so both spellings are tried.
-                // The path goes straight into the XPath, so a path holding an apostrophe breaks
-                // the query, and the catch turns that into false.
-                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + path + "']");
+                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(path) + "]");
                 if (oITEM == null)
                 {
-                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + path.Replace("\\", "\\\\") + "']");
+                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(path.Replace("\\", "\\\\")) + "]");
                 }
                 if (oITEM != null)
                 {
@@ -287,10 +291,10 @@ namespace ZBTools.BLL
                 string ProjectPath = model.ProjectPath;
                 // Only LastTime is refreshed and nothing is moved, so the item keeps its place in
                 // the list. It returns false when no item matches.
-                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + ProjectPath + "']");
+                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(ProjectPath) + "]");
                 if (oITEM == null)
                 {
-                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + ProjectPath.Replace("\\", "\\\\") + "']");
+                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(ProjectPath.Replace("\\", "\\\\")) + "]");
                 }
                 if (oITEM != null)
                 {
@@ -321,10 +325,10 @@ namespace ZBTools.BLL
                 // Opening a project refreshes its name from the file's XMMC field, or adds a new
                 // item at the front. Every failure is swallowed, so the summary file can silently
                 // stay unchanged.
-                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + strPrjPath + "']");
+                XmlNode oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(strPrjPath) + "]");
                 if (oITEM == null)
                 {
-                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath='" + strPrjPath.Replace("\\", "\\\\") + "']");
+                    oITEM = rootNode.SelectSingleNode("ITEM[@ProjectPath=" + XPathLiteral(strPrjPath.Replace("\\", "\\\\")) + "]");
                 }
                 if (oITEM != null)
                 {
