@@ -332,7 +332,9 @@ namespace ZBTools.BLL
                 }
                 if (oITEM != null)
                 {
-                    XmlHelper.SetAttributeInnerTxt(oITEM, "ProjectName", GetXMMC(strPrjPath));
+                    // A project file that cannot be read (null) keeps the name already listed.
+                    string strPrjName = GetXMMC(strPrjPath);
+                    if (strPrjName != null) XmlHelper.SetAttributeInnerTxt(oITEM, "ProjectName", strPrjName);
                     XmlHelper.SetAttributeInnerTxt(oITEM, "LastTime", DateTime.Now.ToString("yyyy年MM月dd日HH:mm:ss"));
                     doc.Save(fileName);
                     // 如果XML文件中保存的项目路径不变，但是项目名称已经改变，使用下面的方法来更改要显示的项目内容
@@ -340,7 +342,7 @@ namespace ZBTools.BLL
                 else
                 {
                     XmlElement aNode = doc.CreateElement("ITEM");
-                    aNode.SetAttribute("ProjectName", GetXMMC(strPrjPath));
+                    aNode.SetAttribute("ProjectName", GetXMMC(strPrjPath) ?? "");
                     aNode.SetAttribute("ProjectPath", strPrjPath);
                     aNode.SetAttribute("LastTime", DateTime.Now.ToString("yyyy年MM月dd日HH:mm:ss"));
                     //在根节点开头插入节点
@@ -367,7 +369,7 @@ namespace ZBTools.BLL
             }
             catch (Exception ex)
             {
-
+                strPrjName = null;
             }
             return strPrjName;
         }
