@@ -153,9 +153,7 @@ namespace ZBTools.BLL
                 indexXh++;
             }
 
-            // This entry is controlled by the same setting as the entry above, so the two tables
-            // appear or disappear together.
-            if (0 == GetBiaoShuValue("构成投标文件的材料商务标拟再发包计划表").CompareTo("1"))
+            if (0 == GetBiaoShuValue("构成投标文件的材料商务标拟分包计划表").CompareTo("1"))
             {
                 rXmlEl = pDoc.CreateElement("", "TBFileMx", "");
                 rXmlEl.SetAttribute("Xh", iXah.ToString());
