@@ -96,8 +96,8 @@ namespace ZBTools.BLL
                     continue;
                 }
                 // Template groups that share a name and arrive one after another become one
-                // top-level node. Only a change of name from the previous group starts a new node,
-                // so later same-name runs are not merged in.
+                // top-level node: a repeat binds its chapters into it. Only a change of name from
+                // the previous group starts a new node, so later same-name runs are not merged in.
                 if (tnChild == null || tnChild.Text != node.Attributes["name"].Value)
                 {
                     tnChild = new System.Windows.Forms.TreeNode(node.Attributes["name"].Value, 2, 3);
@@ -126,6 +126,8 @@ namespace ZBTools.BLL
                     if (isAdd)
                         zbTree.Nodes.Add(tnChild);
                 }
+                else
+                    BindNodeFromXML(tnChild, node.ChildNodes, strZHZ);
             }
             zbTree.TabStop = false;
         }
