@@ -76,11 +76,13 @@ namespace ZBTools.BLL
                 // errorMessage is set inside the try so the out parameter is assigned on every
                 // path.
                 errorMessage = "";
-                SmtpClient smtpServer = GetSmtpClient(model);
+                using SmtpClient smtpServer = GetSmtpClient(model);
                 // Messages are sent one after another. If one fails, the ones before it have
                 // already gone out, yet the call reports false for all.
                 MailMessage[] mailMsgs = GetMailMessages(model.Account, MailsTo, Mailtitle, MailBody);
+                // Each message is disposed once sent, which closes its attachment files.
                 foreach (MailMessage mailMsg in mailMsgs)
+                using (mailMsg)
                 {
                     //添加附件
                     if (!String.IsNullOrEmpty(attachmentPath))
@@ -123,7 +125,7 @@ namespace ZBTools.BLL
             try
             {
                 errorMessage = "";
-                SmtpClient smtpServer = GetSmtpClient(model);
+                using SmtpClient smtpServer = GetSmtpClient(model);
                 MailMessage[] mailMsgs = GetMailMessages(model.Account, MailsTo, Mailtitle, MailBody);
                 foreach (MailMessage mailMsg in mailMsgs)
                 {
@@ -171,7 +173,7 @@ namespace ZBTools.BLL
             try
             {
                 errorMessage = "";
-                SmtpClient smtpServer = GetSmtpClient(model);
+                using SmtpClient smtpServer = GetSmtpClient(model);
                 MailMessage[] mailMsgs = GetMailMessages(model.Account, MailsTo, Mailtitle, MailBody);
                 foreach (MailMessage mailMsg in mailMsgs)
                 {
