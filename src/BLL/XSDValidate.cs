@@ -56,7 +56,8 @@ namespace ZBTools.BLL
 
             XmlSchemaSet xmlShcSet = new XmlSchemaSet();
             // The schema is added with an empty target namespace.
-            xmlShcSet.Add("",XmlReader.Create(m_xsdPath));
+            using (XmlReader xsdReader = XmlReader.Create(m_xsdPath))
+                xmlShcSet.Add("", xsdReader);
             System.Xml.Schema.ValidationEventHandler eventHandler = new
           System.Xml.Schema.ValidationEventHandler(delegate(object sender, System.Xml.Schema.ValidationEventArgs e)
           {
