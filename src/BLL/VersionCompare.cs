@@ -49,8 +49,8 @@ namespace ZBTools.BLL
         public static XmlDocument ProcessItem(string URL)
         {
             WebRequest myReq = WebRequest.Create(URL);
-            WebResponse wr = myReq.GetResponse();
-            Stream receiveStream = wr.GetResponseStream();
+            using WebResponse wr = myReq.GetResponse();
+            using Stream receiveStream = wr.GetResponseStream();
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(receiveStream);
