@@ -110,11 +110,11 @@ namespace ZBTools
             bool bCanContinue = false;
             if (gvPBMethodView.IsEditing)
             {
-                // The move only proceeds once the user confirms closing the active editor;
+                // The move only proceeds once the user confirms discarding the active edit;
                 // declining leaves the rows untouched.
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    gvPBMethodView.CloseEditor();
+                    gvPBMethodView.HideEditor();
                     bCanContinue = true;
                 }
             }
@@ -168,7 +168,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    gvPBMethodView.CloseEditor();
+                    gvPBMethodView.HideEditor();
                     bCanContinue = true;
                 }
             }

@@ -1599,7 +1599,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    this.gvPBMethodView.CloseEditor();
+                    this.gvPBMethodView.HideEditor();
                     blCancel = true;
                 }
             }
@@ -1645,7 +1645,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    this.gvPBMethodView.CloseEditor();
+                    this.gvPBMethodView.HideEditor();
                     blCancel = true;
                 }
             }

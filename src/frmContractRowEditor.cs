@@ -178,7 +178,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    gvDataView.CloseEditor();
+                    gvDataView.HideEditor();
                     bMove = true;
                 }
             }
@@ -236,7 +236,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    gvDataView.CloseEditor();
+                    gvDataView.HideEditor();
                     bMove = true;
                 }
             }

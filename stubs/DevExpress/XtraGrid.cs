@@ -278,6 +278,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row != null) row[c.FieldName] = editValue;
         }
 
+        /// <summary>Closes the open edit without posting it: the cell and the check keep the row's value.</summary>
+        public void HideEditor()
+        {
+            var d = Dgv;
+            if (d != null && d.IsCurrentCellInEditMode) d.CancelEdit();
+            editColumn = null;
+            d?.Invalidate();
+        }
+
         public void RefreshRow(int rowHandle) { if (Dgv != null && rowHandle >= 0 && rowHandle < Dgv.Rows.Count) Dgv.InvalidateRow(rowHandle); }
 
         public void RefreshData() => Dgv?.Invalidate();
