@@ -118,12 +118,12 @@ namespace ZBTools
         {
             if (gvDataView.RowCount < 1) return;
 
-            SetControlsEnable(false);
-
             DataRow dr = gvDataView.GetDataRow(gvDataView.FocusedRowHandle);
 
             // GetDataRow gives null when the focused handle has no data row behind it.
             if (null == dr) return;
+
+            SetControlsEnable(false);
 
             // 把dr的值填入编辑框中
             BindRowEditor(dr);
@@ -411,14 +411,14 @@ namespace ZBTools
 
         private void gvDataView_DoubleClick(object sender, EventArgs e)
         {
-            // Disabling the grid keeps the focused row fixed while the popup edits it.
-            gvData.Enabled = false;
-
             if (gvDataView.FocusedRowHandle < 0) return;
 
             DataRow dr = gvDataView.GetDataRow(gvDataView.FocusedRowHandle);
 
             if (null == dr) return;
+
+            // Disabling the grid and the toolbar keeps the focused row fixed while the popup edits it.
+            SetControlsEnable(false);
 
             // 把dr的值填入编辑框中
             BindRowEditor(dr);

@@ -199,6 +199,32 @@ namespace ZBTools.Tests
             }
         }
 
+        // A double-click on a grid, given to the DataGridView that shows it as the mouse does.
+        static void DoubleClickGrid(Control grid) =>
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(grid).OfType<DataGridView>().First(), new object[] { EventArgs.Empty });
+
+        [Fact]
+        public void ContractRowEditor_DoubleClickedRow_ToolbarWaitsForConfirm()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            {
+                zb.g_MultiRowFieldName = "付款条件";
+                zb.g_MultiRowJson = "{\"total\":2,\"rows\":[{\"Xh\":\"1\",\"PayCount\":\"第一次\",\"PayTime\":\"签约后\",\"PayScale\":\"30%\",\"PaySum\":\"30万元\"},"
+                    + "{\"Xh\":\"2\",\"PayCount\":\"第二次\",\"PayTime\":\"验收后\",\"PayScale\":\"70%\",\"PaySum\":\"70万元\"}]}";
+                using (FrmContractRowEditor ed = new FrmContractRowEditor(zb))
+                {
+                    ed.Show();
+                    DoubleClickGrid(Field<DevExpress.XtraGrid.GridControl>(ed, "gvData"));
+                    Field<TextBox>(ed, "txtPaySum").Text = "35万元";
+                    // 删除行 while the row is open in the editor does nothing; 确定 writes the row opened.
+                    Field<BarItem>(ed, "btnDelete").PerformClick();
+                    Field<Button>(ed, "btnConfirm").PerformClick();
+                    DataTable t = (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvData").DataSource;
+                    Assert.Equal(new[] { "第一次 35万元", "第二次 70万元" }, t.Rows.Cast<DataRow>().Select(r => r["PayCount"] + " " + r["PaySum"]));
+                }
+            }
+        }
+
         [Fact]
         public void SaveRemind_TimerTakesTheMinutesWorkedOut()
         {
