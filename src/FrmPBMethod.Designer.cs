@@ -1615,13 +1615,14 @@ namespace ZBTools
                     DataRow drH = this.gvPBMethodView.GetDataRow(focusedRowIndex);
                     DataRow drL = this.gvPBMethodView.GetDataRow(focusedRowIndex - 1);
                     string currValue, upValue;
-                    foreach (DevExpress.XtraGrid.Columns.GridColumn columnS in this.gvPBMethodView.Columns)
+                    // Every field of the two rows is swapped, the scoring method and the grade
+                    // scores too, not only those the grid shows.
+                    foreach (DataColumn columnS in drH.Table.Columns)
                     {
-                        if (string.IsNullOrEmpty(columnS.FieldName)) continue;
-                        upValue = drL[columnS.FieldName].ToString();
-                        currValue = drH[columnS.FieldName].ToString();
-                        drH[columnS.FieldName] = upValue;
-                        drL[columnS.FieldName] = currValue;
+                        upValue = drL[columnS].ToString();
+                        currValue = drH[columnS].ToString();
+                        drH[columnS] = upValue;
+                        drL[columnS] = currValue;
                     }
                     this.gvPBMethodView.FocusedRowHandle = focusedRowIndex - 1;
                 }
@@ -1662,13 +1663,12 @@ namespace ZBTools
                     DataRow drH = this.gvPBMethodView.GetDataRow(focusedRowIndex);
                     DataRow drL = this.gvPBMethodView.GetDataRow(focusedRowIndex + 1);
                     string currValue, downValue;
-                    foreach (DevExpress.XtraGrid.Columns.GridColumn columnS in this.gvPBMethodView.Columns)
+                    foreach (DataColumn columnS in drH.Table.Columns)
                     {
-                        if (string.IsNullOrEmpty(columnS.FieldName)) continue;
-                        downValue = drL[columnS.FieldName].ToString();
-                        currValue = drH[columnS.FieldName].ToString();
-                        drH[columnS.FieldName] = downValue;
-                        drL[columnS.FieldName] = currValue;
+                        downValue = drL[columnS].ToString();
+                        currValue = drH[columnS].ToString();
+                        drH[columnS] = downValue;
+                        drL[columnS] = currValue;
                     }
                     this.gvPBMethodView.FocusedRowHandle = focusedRowIndex + 1;
                 }

@@ -199,6 +199,51 @@ namespace ZBTools.Tests
             }
         }
 
+        static readonly string[] ScoreFields = { "Xh", "IsSelect", "Psys", "Psbz", "MaxDF", "MinDF", "YouFen", "LiangFen", "ZhongFen", "ChaFen", "YouMaxFen", "YouMinFen",
+            "LiangMaxFen", "LiangMinFen", "ZhongMaxFen", "ZhongMinFen", "ChaMaxFen", "ChaMinFen", "PingFenMethod", "PingFenDescription" };
+
+        // A scoring field's JSON, each row given as "field=value;…"; the fields not given are empty.
+        static string ScoreJson(params string[] rows) => "{\"total\":" + rows.Length + ",\"rows\":[" + string.Join(",", rows.Select(r =>
+        {
+            Dictionary<string, string> v = r.Split(';').Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
+            return "{" + string.Join(",", ScoreFields.Select(f => "\"" + f + "\":\"" + (v.ContainsKey(f) ? v[f] : "") + "\"")) + "}";
+        })) + "]}";
+
+        // FrmPBMethod as OnPBMethodSetting opens it (here not modal); a category naming 方案设计文件
+        // gets the three-tab 技术 editor.
+        static FrmPBMethod PBEditor(ZBFrm zb, string type, string json)
+        {
+            zb.g_PBSettingType = type;
+            zb.g_PBSettingJson = json;
+            FrmPBMethod ed = new FrmPBMethod(zb);
+            ed.Show();
+            return ed;
+        }
+
+        const string Grades = "Psys=进度计划;Psbz=进度安排合理;PingFenMethod=3;MaxDF=10;MinDF=4;YouFen=10;LiangFen=8;ZhongFen=6;ChaFen=4";
+
+        [Fact]
+        public void ScoringEditorPB_MovedRows_TakeTheirScoringMethodAndScores()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准方案设计文件评分标准", ScoreJson(Grades,
+                "Psys=质量保证;Psbz=措施完善;PingFenMethod=2;MaxDF=20;MinDF=5;YouFen=0",
+                "Psys=风险分析;Psbz=分析到位;PingFenMethod=4;MaxDF=10;MinDF=0;YouMaxFen=10;YouMinFen=8;ChaMaxFen=4;ChaMinFen=0")))
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(ed, "gvPBMethodView");
+                DataTable t = (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource;
+                view.FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnRowUp").PerformClick();
+                Assert.Equal(new[] { "质量保证", "2", "0" }, new[] { t.Rows[0]["Psys"], t.Rows[0]["PingFenMethod"], t.Rows[0]["YouFen"] });
+                Assert.Equal(new[] { "进度计划", "3", "10" }, new[] { t.Rows[1]["Psys"], t.Rows[1]["PingFenMethod"], t.Rows[1]["YouFen"] });
+                // 进度计划 down a row: 风险分析 comes up with its ranges.
+                view.FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnRowDown").PerformClick();
+                Assert.Equal(new[] { "风险分析", "4", "10" }, new[] { t.Rows[1]["Psys"], t.Rows[1]["PingFenMethod"], t.Rows[1]["YouMaxFen"] });
+                Assert.Equal(new[] { "进度计划", "3", "" }, new[] { t.Rows[2]["Psys"], t.Rows[2]["PingFenMethod"], t.Rows[2]["YouMaxFen"] });
+            }
+        }
+
         // A double-click on a grid, given to the DataGridView that shows it as the mouse does.
         static void DoubleClickGrid(Control grid) =>
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(grid).OfType<DataGridView>().First(), new object[] { EventArgs.Empty });
