@@ -1708,14 +1708,30 @@ namespace ZBTools
         private void BindTechRowEditor(DataRow currentRow)
         {
             string PFMethod = currentRow["PingFenMethod"].ToString();
+            // Every row shows its own texts (评审因素 cannot be typed here); one without a scoring
+            // method opens on tab 0 with zero scores, so nothing of the row edited before stays.
+            this.txtPSYS.Text = currentRow["Psys"].ToString();
+            this.txtPSBZ.Text = currentRow["Psbz"].ToString();
             if (string.IsNullOrEmpty(PFMethod))
             {
                 this.xTabPFMethod.SelectedTabPage = xTabPFMethod.TabPages[0];
+                this.calZGF.Text = "0";
+                this.calZDF.Text = "0";
+                this.calDJFY.Text = "0";
+                this.calDJFL.Text = "0";
+                this.calDJFZ.Text = "0";
+                this.calDJFC.Text = "0";
+                this.calQJFYMax.Text = "0";
+                this.calQJFYMin.Text = "0";
+                this.calQJFLMax.Text = "0";
+                this.calQJFLMin.Text = "0";
+                this.calQJFZMax.Text = "0";
+                this.calQJFZMin.Text = "0";
+                this.calQJFCMax.Text = "0";
+                this.calQJFCMin.Text = "0";
             }
             else
             {
-                this.txtPSYS.Text = currentRow["Psys"].ToString();
-                this.txtPSBZ.Text = currentRow["Psbz"].ToString();
                 switch (PFMethod)
                 {
                     case "2":

@@ -244,6 +244,23 @@ namespace ZBTools.Tests
             }
         }
 
+        [Fact]
+        public void ScoringEditorPB_RowWithoutMethod_OpensWithItsOwnTextsAndNoScores()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准方案设计文件评分标准", ScoreJson(Grades, "Psys=团队配置;Psbz=人员齐全")))
+            {
+                Field<BarItem>(ed, "btnEditRow").PerformClick();
+                Field<Button>(ed, "btnCancel").PerformClick();
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(ed, "gvPBMethodView").FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnEditRow").PerformClick();
+                Assert.Equal(new[] { "团队配置", "0" }, new[] { Field<TextBox>(ed, "txtPSYS").Text, Field<TextBox>(ed, "calDJFY").Text });
+                Assert.Empty(Boxes(() => Field<Button>(ed, "btnConfirm").PerformClick()));
+                DataRow r = ((DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource).Rows[1];
+                Assert.Equal(new[] { "团队配置", "2", "0", "0" }, new[] { r["Psys"], r["PingFenMethod"], r["MaxDF"], r["YouFen"] });
+            }
+        }
+
         // A double-click on a grid, given to the DataGridView that shows it as the mouse does.
         static void DoubleClickGrid(Control grid) =>
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(grid).OfType<DataGridView>().First(), new object[] { EventArgs.Empty });
