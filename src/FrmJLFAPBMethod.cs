@@ -347,13 +347,14 @@ namespace ZBTools
         private void btnEditRow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (gvPBMethodView.RowCount < 1) return;
-            // The ribbon actions and the grid stay disabled while the popup is open. Only
-            // btnConfirm_Click, once its check passes, and btnCancel_Click enable them again.
-            SetControlsEnable(false);
 
             DataRow currentRow = gvPBMethodView.GetDataRow(gvPBMethodView.FocusedRowHandle);
             if (null == currentRow)
                 return;
+
+            // The ribbon actions and the grid stay disabled while the popup is open. Only
+            // btnConfirm_Click, once its check passes, and btnCancel_Click enable them again.
+            SetControlsEnable(false);
 
             // g_PBType selects the editor: "0" uses the single-page score editor, and any other
             // value uses the three-tab one.
@@ -668,14 +669,12 @@ namespace ZBTools
 
         private void gvPBMethodView_DoubleClick(object sender, EventArgs e)
         {
-
-            // Only the grid is disabled here, not the ribbon buttons; confirm or cancel enables
-            // both again.
-            gvPBMethod.Enabled = false;
-
             DataRow currentRow = gvPBMethodView.GetDataRow(gvPBMethodView.FocusedRowHandle);
             if (null == currentRow)
                 return;
+
+            // As for 编辑行, the ribbon buttons and the grid stay disabled until confirm or cancel.
+            SetControlsEnable(false);
 
             if (g_PBType == "0")
             {

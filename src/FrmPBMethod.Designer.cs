@@ -1792,9 +1792,9 @@ namespace ZBTools
         private void btnEditRow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            this.SetControlsEnable(false);
             DataRow currentRow = this.gvPBMethodView.GetDataRow(this.gvPBMethodView.FocusedRowHandle);
             if (null == currentRow) return;
+            this.SetControlsEnable(false);
             if (this.g_PBType == "0")
             {
                 this.BindEcnomicRowEditor(currentRow);
@@ -1975,9 +1975,9 @@ namespace ZBTools
         /// <param name="e"></param>
         private void gvPBMethodView_DoubleClick(object sender, EventArgs e)
         {
-            this.gvPBMethod.Enabled = false;
             DataRow currentRow = this.gvPBMethodView.GetDataRow(this.gvPBMethodView.FocusedRowHandle);
             if (null == currentRow) return;
+            this.SetControlsEnable(false);
             if (this.g_PBType == "0")
             {
                 this.BindEcnomicRowEditor(currentRow);

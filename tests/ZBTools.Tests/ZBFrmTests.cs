@@ -266,6 +266,18 @@ namespace ZBTools.Tests
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(grid).OfType<DataGridView>().First(), new object[] { EventArgs.Empty });
 
         [Fact]
+        public void ScoringEditorPB_DoubleClickOnEmptyGrid_LeavesItUsable()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准服务团队项目总负责人评分标准", ""))
+            {
+                DevExpress.XtraGrid.GridControl grid = Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod");
+                DoubleClickGrid(grid);
+                Assert.True(grid.Enabled);
+            }
+        }
+
+        [Fact]
         public void ContractRowEditor_DoubleClickedRow_ToolbarWaitsForConfirm()
         {
             using (ZBFrm zb = new ZBFrm())
