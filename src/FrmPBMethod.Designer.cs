@@ -1509,10 +1509,10 @@ namespace ZBTools
         public FrmPBMethod(string strJson, string strType)
         {
             InitializeComponent();
-            if (strType.IndexOf("方案设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("初步设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("专业工程设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("项目管理组织方案") > 0) g_PBType = "1";
+            if (strType.IndexOf("方案设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("初步设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("专业工程设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("项目管理组织方案") >= 0) g_PBType = "1";
             g_PBCategory = strType;
             this.Text = "设置-" + strType;
             this.BindData(strJson, strType);
@@ -1528,10 +1528,10 @@ namespace ZBTools
             string strType = Frmparent.g_PBSettingType;
             string strJson = Frmparent.g_PBSettingJson;
             InitializeComponent();
-            if (strType.IndexOf("方案设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("初步设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("专业工程设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("项目管理组织方案") > 0) g_PBType = "1";
+            if (strType.IndexOf("方案设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("初步设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("专业工程设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("项目管理组织方案") >= 0) g_PBType = "1";
             g_PBCategory = strType;
             this.Text = "设置-" + strType;
             this.BindData(strJson, strType);
