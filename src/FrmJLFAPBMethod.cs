@@ -110,11 +110,11 @@ namespace ZBTools
             bool bCanContinue = false;
             if (gvPBMethodView.IsEditing)
             {
-                // The move only proceeds once the user confirms closing the active editor;
+                // The move only proceeds once the user confirms discarding the active edit;
                 // declining leaves the rows untouched.
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    gvPBMethodView.CloseEditor();
+                    gvPBMethodView.HideEditor();
                     bCanContinue = true;
                 }
             }
@@ -168,7 +168,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    gvPBMethodView.CloseEditor();
+                    gvPBMethodView.HideEditor();
                     bCanContinue = true;
                 }
             }
@@ -347,13 +347,14 @@ namespace ZBTools
         private void btnEditRow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (gvPBMethodView.RowCount < 1) return;
-            // The ribbon actions and the grid stay disabled while the popup is open. Only
-            // btnConfirm_Click, once its check passes, and btnCancel_Click enable them again.
-            SetControlsEnable(false);
 
             DataRow currentRow = gvPBMethodView.GetDataRow(gvPBMethodView.FocusedRowHandle);
             if (null == currentRow)
                 return;
+
+            // The ribbon actions and the grid stay disabled while the popup is open. Only
+            // btnConfirm_Click, once its check passes, and btnCancel_Click enable them again.
+            SetControlsEnable(false);
 
             // g_PBType selects the editor: "0" uses the single-page score editor, and any other
             // value uses the three-tab one.
@@ -668,14 +669,12 @@ namespace ZBTools
 
         private void gvPBMethodView_DoubleClick(object sender, EventArgs e)
         {
-
-            // Only the grid is disabled here, not the ribbon buttons; confirm or cancel enables
-            // both again.
-            gvPBMethod.Enabled = false;
-
             DataRow currentRow = gvPBMethodView.GetDataRow(gvPBMethodView.FocusedRowHandle);
             if (null == currentRow)
                 return;
+
+            // As for 编辑行, the ribbon buttons and the grid stay disabled until confirm or cancel.
+            SetControlsEnable(false);
 
             if (g_PBType == "0")
             {

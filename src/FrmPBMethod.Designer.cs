@@ -1509,10 +1509,10 @@ namespace ZBTools
         public FrmPBMethod(string strJson, string strType)
         {
             InitializeComponent();
-            if (strType.IndexOf("方案设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("初步设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("专业工程设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("项目管理组织方案") > 0) g_PBType = "1";
+            if (strType.IndexOf("方案设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("初步设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("专业工程设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("项目管理组织方案") >= 0) g_PBType = "1";
             g_PBCategory = strType;
             this.Text = "设置-" + strType;
             this.BindData(strJson, strType);
@@ -1528,10 +1528,10 @@ namespace ZBTools
             string strType = Frmparent.g_PBSettingType;
             string strJson = Frmparent.g_PBSettingJson;
             InitializeComponent();
-            if (strType.IndexOf("方案设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("初步设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("专业工程设计文件") > 0) g_PBType = "1";
-            if (strType.IndexOf("项目管理组织方案") > 0) g_PBType = "1";
+            if (strType.IndexOf("方案设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("初步设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("专业工程设计文件") >= 0) g_PBType = "1";
+            if (strType.IndexOf("项目管理组织方案") >= 0) g_PBType = "1";
             g_PBCategory = strType;
             this.Text = "设置-" + strType;
             this.BindData(strJson, strType);
@@ -1599,7 +1599,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    this.gvPBMethodView.CloseEditor();
+                    this.gvPBMethodView.HideEditor();
                     blCancel = true;
                 }
             }
@@ -1615,13 +1615,14 @@ namespace ZBTools
                     DataRow drH = this.gvPBMethodView.GetDataRow(focusedRowIndex);
                     DataRow drL = this.gvPBMethodView.GetDataRow(focusedRowIndex - 1);
                     string currValue, upValue;
-                    foreach (DevExpress.XtraGrid.Columns.GridColumn columnS in this.gvPBMethodView.Columns)
+                    // Every field of the two rows is swapped, the scoring method and the grade
+                    // scores too, not only those the grid shows.
+                    foreach (DataColumn columnS in drH.Table.Columns)
                     {
-                        if (string.IsNullOrEmpty(columnS.FieldName)) continue;
-                        upValue = drL[columnS.FieldName].ToString();
-                        currValue = drH[columnS.FieldName].ToString();
-                        drH[columnS.FieldName] = upValue;
-                        drL[columnS.FieldName] = currValue;
+                        upValue = drL[columnS].ToString();
+                        currValue = drH[columnS].ToString();
+                        drH[columnS] = upValue;
+                        drL[columnS] = currValue;
                     }
                     this.gvPBMethodView.FocusedRowHandle = focusedRowIndex - 1;
                 }
@@ -1645,7 +1646,7 @@ namespace ZBTools
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
-                    this.gvPBMethodView.CloseEditor();
+                    this.gvPBMethodView.HideEditor();
                     blCancel = true;
                 }
             }
@@ -1662,13 +1663,12 @@ namespace ZBTools
                     DataRow drH = this.gvPBMethodView.GetDataRow(focusedRowIndex);
                     DataRow drL = this.gvPBMethodView.GetDataRow(focusedRowIndex + 1);
                     string currValue, downValue;
-                    foreach (DevExpress.XtraGrid.Columns.GridColumn columnS in this.gvPBMethodView.Columns)
+                    foreach (DataColumn columnS in drH.Table.Columns)
                     {
-                        if (string.IsNullOrEmpty(columnS.FieldName)) continue;
-                        downValue = drL[columnS.FieldName].ToString();
-                        currValue = drH[columnS.FieldName].ToString();
-                        drH[columnS.FieldName] = downValue;
-                        drL[columnS.FieldName] = currValue;
+                        downValue = drL[columnS].ToString();
+                        currValue = drH[columnS].ToString();
+                        drH[columnS] = downValue;
+                        drL[columnS] = currValue;
                     }
                     this.gvPBMethodView.FocusedRowHandle = focusedRowIndex + 1;
                 }
@@ -1708,14 +1708,30 @@ namespace ZBTools
         private void BindTechRowEditor(DataRow currentRow)
         {
             string PFMethod = currentRow["PingFenMethod"].ToString();
+            // Every row shows its own texts (评审因素 cannot be typed here); one without a scoring
+            // method opens on tab 0 with zero scores, so nothing of the row edited before stays.
+            this.txtPSYS.Text = currentRow["Psys"].ToString();
+            this.txtPSBZ.Text = currentRow["Psbz"].ToString();
             if (string.IsNullOrEmpty(PFMethod))
             {
                 this.xTabPFMethod.SelectedTabPage = xTabPFMethod.TabPages[0];
+                this.calZGF.Text = "0";
+                this.calZDF.Text = "0";
+                this.calDJFY.Text = "0";
+                this.calDJFL.Text = "0";
+                this.calDJFZ.Text = "0";
+                this.calDJFC.Text = "0";
+                this.calQJFYMax.Text = "0";
+                this.calQJFYMin.Text = "0";
+                this.calQJFLMax.Text = "0";
+                this.calQJFLMin.Text = "0";
+                this.calQJFZMax.Text = "0";
+                this.calQJFZMin.Text = "0";
+                this.calQJFCMax.Text = "0";
+                this.calQJFCMin.Text = "0";
             }
             else
             {
-                this.txtPSYS.Text = currentRow["Psys"].ToString();
-                this.txtPSBZ.Text = currentRow["Psbz"].ToString();
                 switch (PFMethod)
                 {
                     case "2":
@@ -1776,9 +1792,9 @@ namespace ZBTools
         private void btnEditRow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            this.SetControlsEnable(false);
             DataRow currentRow = this.gvPBMethodView.GetDataRow(this.gvPBMethodView.FocusedRowHandle);
             if (null == currentRow) return;
+            this.SetControlsEnable(false);
             if (this.g_PBType == "0")
             {
                 this.BindEcnomicRowEditor(currentRow);
@@ -1959,9 +1975,9 @@ namespace ZBTools
         /// <param name="e"></param>
         private void gvPBMethodView_DoubleClick(object sender, EventArgs e)
         {
-            this.gvPBMethod.Enabled = false;
             DataRow currentRow = this.gvPBMethodView.GetDataRow(this.gvPBMethodView.FocusedRowHandle);
             if (null == currentRow) return;
+            this.SetControlsEnable(false);
             if (this.g_PBType == "0")
             {
                 this.BindEcnomicRowEditor(currentRow);

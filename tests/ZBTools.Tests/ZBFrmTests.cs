@@ -199,6 +199,106 @@ namespace ZBTools.Tests
             }
         }
 
+        static readonly string[] ScoreFields = { "Xh", "IsSelect", "Psys", "Psbz", "MaxDF", "MinDF", "YouFen", "LiangFen", "ZhongFen", "ChaFen", "YouMaxFen", "YouMinFen",
+            "LiangMaxFen", "LiangMinFen", "ZhongMaxFen", "ZhongMinFen", "ChaMaxFen", "ChaMinFen", "PingFenMethod", "PingFenDescription" };
+
+        // A scoring field's JSON, each row given as "field=value;…"; the fields not given are empty.
+        static string ScoreJson(params string[] rows) => "{\"total\":" + rows.Length + ",\"rows\":[" + string.Join(",", rows.Select(r =>
+        {
+            Dictionary<string, string> v = r.Split(';').Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
+            return "{" + string.Join(",", ScoreFields.Select(f => "\"" + f + "\":\"" + (v.ContainsKey(f) ? v[f] : "") + "\"")) + "}";
+        })) + "]}";
+
+        // FrmPBMethod as OnPBMethodSetting opens it (here not modal); a category naming 方案设计文件
+        // gets the three-tab 技术 editor.
+        static FrmPBMethod PBEditor(ZBFrm zb, string type, string json)
+        {
+            zb.g_PBSettingType = type;
+            zb.g_PBSettingJson = json;
+            FrmPBMethod ed = new FrmPBMethod(zb);
+            ed.Show();
+            return ed;
+        }
+
+        const string Grades = "Psys=进度计划;Psbz=进度安排合理;PingFenMethod=3;MaxDF=10;MinDF=4;YouFen=10;LiangFen=8;ZhongFen=6;ChaFen=4";
+
+        [Fact]
+        public void ScoringEditorPB_MovedRows_TakeTheirScoringMethodAndScores()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准方案设计文件评分标准", ScoreJson(Grades,
+                "Psys=质量保证;Psbz=措施完善;PingFenMethod=2;MaxDF=20;MinDF=5;YouFen=0",
+                "Psys=风险分析;Psbz=分析到位;PingFenMethod=4;MaxDF=10;MinDF=0;YouMaxFen=10;YouMinFen=8;ChaMaxFen=4;ChaMinFen=0")))
+            {
+                DevExpress.XtraGrid.Views.Grid.GridView view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(ed, "gvPBMethodView");
+                DataTable t = (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource;
+                view.FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnRowUp").PerformClick();
+                Assert.Equal(new[] { "质量保证", "2", "0" }, new[] { t.Rows[0]["Psys"], t.Rows[0]["PingFenMethod"], t.Rows[0]["YouFen"] });
+                Assert.Equal(new[] { "进度计划", "3", "10" }, new[] { t.Rows[1]["Psys"], t.Rows[1]["PingFenMethod"], t.Rows[1]["YouFen"] });
+                // 进度计划 down a row: 风险分析 comes up with its ranges.
+                view.FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnRowDown").PerformClick();
+                Assert.Equal(new[] { "风险分析", "4", "10" }, new[] { t.Rows[1]["Psys"], t.Rows[1]["PingFenMethod"], t.Rows[1]["YouMaxFen"] });
+                Assert.Equal(new[] { "进度计划", "3", "" }, new[] { t.Rows[2]["Psys"], t.Rows[2]["PingFenMethod"], t.Rows[2]["YouMaxFen"] });
+            }
+        }
+
+        [Fact]
+        public void ScoringEditorPB_RowWithoutMethod_OpensWithItsOwnTextsAndNoScores()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准方案设计文件评分标准", ScoreJson(Grades, "Psys=团队配置;Psbz=人员齐全")))
+            {
+                Field<BarItem>(ed, "btnEditRow").PerformClick();
+                Field<Button>(ed, "btnCancel").PerformClick();
+                Field<DevExpress.XtraGrid.Views.Grid.GridView>(ed, "gvPBMethodView").FocusedRowHandle = 1;
+                Field<BarItem>(ed, "btnEditRow").PerformClick();
+                Assert.Equal(new[] { "团队配置", "0" }, new[] { Field<TextBox>(ed, "txtPSYS").Text, Field<TextBox>(ed, "calDJFY").Text });
+                Assert.Empty(Boxes(() => Field<Button>(ed, "btnConfirm").PerformClick()));
+                DataRow r = ((DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod").DataSource).Rows[1];
+                Assert.Equal(new[] { "团队配置", "2", "0", "0" }, new[] { r["Psys"], r["PingFenMethod"], r["MaxDF"], r["YouFen"] });
+            }
+        }
+
+        // A double-click on a grid, given to the DataGridView that shows it as the mouse does.
+        static void DoubleClickGrid(Control grid) =>
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(All(grid).OfType<DataGridView>().First(), new object[] { EventArgs.Empty });
+
+        [Fact]
+        public void ScoringEditorPB_DoubleClickOnEmptyGrid_LeavesItUsable()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            using (FrmPBMethod ed = PBEditor(zb, "评分标准服务团队项目总负责人评分标准", ""))
+            {
+                DevExpress.XtraGrid.GridControl grid = Field<DevExpress.XtraGrid.GridControl>(ed, "gvPBMethod");
+                DoubleClickGrid(grid);
+                Assert.True(grid.Enabled);
+            }
+        }
+
+        [Fact]
+        public void ContractRowEditor_DoubleClickedRow_ToolbarWaitsForConfirm()
+        {
+            using (ZBFrm zb = new ZBFrm())
+            {
+                zb.g_MultiRowFieldName = "付款条件";
+                zb.g_MultiRowJson = "{\"total\":2,\"rows\":[{\"Xh\":\"1\",\"PayCount\":\"第一次\",\"PayTime\":\"签约后\",\"PayScale\":\"30%\",\"PaySum\":\"30万元\"},"
+                    + "{\"Xh\":\"2\",\"PayCount\":\"第二次\",\"PayTime\":\"验收后\",\"PayScale\":\"70%\",\"PaySum\":\"70万元\"}]}";
+                using (FrmContractRowEditor ed = new FrmContractRowEditor(zb))
+                {
+                    ed.Show();
+                    DoubleClickGrid(Field<DevExpress.XtraGrid.GridControl>(ed, "gvData"));
+                    Field<TextBox>(ed, "txtPaySum").Text = "35万元";
+                    // 删除行 while the row is open in the editor does nothing; 确定 writes the row opened.
+                    Field<BarItem>(ed, "btnDelete").PerformClick();
+                    Field<Button>(ed, "btnConfirm").PerformClick();
+                    DataTable t = (DataTable)Field<DevExpress.XtraGrid.GridControl>(ed, "gvData").DataSource;
+                    Assert.Equal(new[] { "第一次 35万元", "第二次 70万元" }, t.Rows.Cast<DataRow>().Select(r => r["PayCount"] + " " + r["PaySum"]));
+                }
+            }
+        }
+
         [Fact]
         public void SaveRemind_TimerTakesTheMinutesWorkedOut()
         {
