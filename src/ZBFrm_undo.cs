@@ -393,8 +393,9 @@ namespace ZBTools
             int pageRotation = 0;
             List<System.util.INullValueDictionary<string, object>> masterBookmarks = new List<System.util.INullValueDictionary<string, object>>();
 
-            // Bookmarks come only from strSourcePdf, shifted by 0, so they keep that file's page
-            // numbers. The readers in documents contribute pages but no bookmarks.
+            // Bookmarks come only from strSourcePdf; the readers in documents contribute pages but no
+            // bookmarks. A bookmark to a page past the first reader's pages moves on by the pages
+            // the readers add to strSourcePdf's (the chapter-seven file between its two halves).
             reader = new PdfReader(strSourcePdf);
             reader.ConsolidateNamedDestinations();
 
@@ -404,7 +405,10 @@ namespace ZBTools
             // define bookmarsk to this document 
             IList<System.util.INullValueDictionary<
                  string, object>> bookmarKlist = SimpleBookmark.GetBookmark(reader);
-            SimpleBookmark.ShiftPageNumbers(bookmarKlist, pageOffset, null);
+            int nInserted = -currentPageNumber;
+            foreach (PdfReader added in documents)
+                nInserted += added.NumberOfPages;
+            SimpleBookmark.ShiftPageNumbers(bookmarKlist, nInserted, new int[] { documents[0].NumberOfPages + 1, currentPageNumber });
             pageOffset += currentPageNumber;
             if (bookmarKlist != null)
             {
@@ -466,7 +470,15 @@ namespace ZBTools
                         doc.NewPage();
                         PdfImportedPage importedPage = writer.GetImportedPage(reader_foreach, page);
                         pageRotation = reader_foreach.GetPageRotation(page);
-                        cb.AddTemplate(importedPage, 0, 0);
+                        // A rotated page is turned onto its rotated size, as a viewer shows it.
+                        if (pageRotation == 90)
+                            cb.AddTemplate(importedPage, 0, -1f, 1f, 0, 0, doc.PageSize.Height);
+                        else if (pageRotation == 180)
+                            cb.AddTemplate(importedPage, -1f, 0, 0, -1f, doc.PageSize.Width, doc.PageSize.Height);
+                        else if (pageRotation == 270)
+                            cb.AddTemplate(importedPage, 0, 1f, -1f, 0, doc.PageSize.Width, 0);
+                        else
+                            cb.AddTemplate(importedPage, 0, 0);
                         if (i > startPageNum)
                         {
                             // Numbering starts at 1 on the first page after startPageNum. With
