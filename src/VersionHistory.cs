@@ -82,9 +82,8 @@ namespace ZBTools
             if (nodeHistory.Count <= 0 || nIndex > (nodeHistory.Count - 1))
                 return lastCreateTime;
             string strTmp = XmlHelper.GetAttributeInnerTxt(nodeHistory[nIndex], "createtime");
-            // On a failed parse TryParse sets the value to DateTime.MinValue, not 1920-1-1, so the
-            // 1920 default only covers a missing item.
-            DateTime.TryParse(strTmp, out lastCreateTime);
+            if (!DateTime.TryParse(strTmp, out lastCreateTime))
+                lastCreateTime = new DateTime(1920, 1, 1);
             return lastCreateTime;
         }
 
@@ -99,7 +98,8 @@ namespace ZBTools
             if (nodeHistory.Count <= 0)
                 return lastCreateTime;
             string strTmp = XmlHelper.GetAttributeInnerTxt(nodeHistory[nodeHistory.Count - 1], "createtime");
-            DateTime.TryParse(strTmp, out lastCreateTime);
+            if (!DateTime.TryParse(strTmp, out lastCreateTime))
+                lastCreateTime = new DateTime(1920, 1, 1);
             return lastCreateTime;
         }
 
