@@ -1941,8 +1941,7 @@ namespace ZBTools
             builder.MoveToCell(tableIndex, rowIndex, columnIndex, 0);
             // The builder keeps its font and cell formatting between calls. So colour, bold,
             // alignment, underline and merge are set on every call and never inherited from the
-            // previous cell. One exception: underline is set only for links and is not reset for
-            // plain text.
+            // previous cell.
             builder.Font.Color = Color.Blue; //从模板预制文件制转换到文件的颜色
             builder.CellFormat.VerticalAlignment = CellVerticalAlignment.Center;
 
@@ -1955,6 +1954,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 // "<br />" in the value becomes a separate paragraph for each piece. Empty pieces
                 // are dropped, so consecutive breaks collapse into one. Writeln also leaves an
                 // empty paragraph after the last piece.
@@ -2000,6 +2000,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 if (cellText.Contains("<br />"))
                 {
                     string[] split = cellText.Split(new string[] { "<br />" }, StringSplitOptions.RemoveEmptyEntries);
@@ -2047,6 +2048,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 if (cellText.Contains("<br />"))
                 {
                     string[] split = cellText.Split(new string[] { "<br />" }, StringSplitOptions.RemoveEmptyEntries);
