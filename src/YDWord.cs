@@ -85,8 +85,8 @@ namespace ZBTools
                     string strChapname = string.Format("{0}\n{1}", ArrDocumentName[intsum].ToString(), ArrParaName[intsum].ToString());
                     // Total-score rows are kept only when the new value exceeds the old one by at
                     // least 1e-9. So unchanged or lowered totals and blank values are left out. A
-                    // non-numeric value throws; the catch then shows the message and the output is
-                    // left unsaved, but its path is still returned.
+                    // non-numeric value throws; the catch then shows the message and returns an
+                    // empty path, as for a cancel.
                     if (strTitle.Contains("总分"))
                     {
                         if (string.IsNullOrEmpty(strText2) || string.IsNullOrEmpty(strText1) ||
@@ -120,6 +120,7 @@ namespace ZBTools
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+                return "";
             }
             return strDestPath;
         }
