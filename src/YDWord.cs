@@ -85,8 +85,8 @@ namespace ZBTools
                     string strChapname = string.Format("{0}\n{1}", ArrDocumentName[intsum].ToString(), ArrParaName[intsum].ToString());
                     // Total-score rows are kept only when the new value exceeds the old one by at
                     // least 1e-9. So unchanged or lowered totals and blank values are left out. A
-                    // non-numeric value throws; the catch then shows the message and the output is
-                    // left unsaved, but its path is still returned.
+                    // non-numeric value throws; the catch then shows the message and returns an
+                    // empty path, as for a cancel.
                     if (strTitle.Contains("总分"))
                     {
                         if (string.IsNullOrEmpty(strText2) || string.IsNullOrEmpty(strText1) ||
@@ -120,6 +120,7 @@ namespace ZBTools
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
+                return "";
             }
             return strDestPath;
         }
@@ -1941,8 +1942,7 @@ namespace ZBTools
             builder.MoveToCell(tableIndex, rowIndex, columnIndex, 0);
             // The builder keeps its font and cell formatting between calls. So colour, bold,
             // alignment, underline and merge are set on every call and never inherited from the
-            // previous cell. One exception: underline is set only for links and is not reset for
-            // plain text.
+            // previous cell.
             builder.Font.Color = Color.Blue; //从模板预制文件制转换到文件的颜色
             builder.CellFormat.VerticalAlignment = CellVerticalAlignment.Center;
 
@@ -1955,6 +1955,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 // "<br />" in the value becomes a separate paragraph for each piece. Empty pieces
                 // are dropped, so consecutive breaks collapse into one. Writeln also leaves an
                 // empty paragraph after the last piece.
@@ -2000,6 +2001,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 if (cellText.Contains("<br />"))
                 {
                     string[] split = cellText.Split(new string[] { "<br />" }, StringSplitOptions.RemoveEmptyEntries);
@@ -2047,6 +2049,7 @@ namespace ZBTools
             }
             else
             {
+                builder.Font.Underline = Underline.None;
                 if (cellText.Contains("<br />"))
                 {
                     string[] split = cellText.Split(new string[] { "<br />" }, StringSplitOptions.RemoveEmptyEntries);
