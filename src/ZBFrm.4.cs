@@ -960,7 +960,7 @@ namespace ZBTools
                 {
                     return "";
                 }
-                return node.Attributes["value"].InnerXml;
+                return node.Attributes["value"].InnerText;
             }
             return "";
         }
@@ -975,6 +975,9 @@ namespace ZBTools
                 if (null == rootnode) return; //根节点为空则跳过
 
                 child = g_strXmlPrj.CreateNode(XmlNodeType.Element, "item", "");
+                // field and displayname too, or the item is never found or serialized again.
+                child.Attributes.Append(g_strXmlPrj.CreateAttribute("field"));
+                child.Attributes.Append(g_strXmlPrj.CreateAttribute("displayname")).Value = strName;
                 XmlAttribute attr = g_strXmlPrj.CreateAttribute("value");
                 attr.InnerText = strValue;
                 child.Attributes.Append(attr);

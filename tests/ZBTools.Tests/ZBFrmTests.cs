@@ -281,5 +281,26 @@ namespace ZBTools.Tests
                 Assert.False(File.Exists(pdf));
             }
         }
+
+        // The project opened and its page loaded.
+        static ZBFrm Opened(string prj)
+        {
+            ZBFrm f = new ZBFrm(prj);
+            f.Show();
+            PumpUntil(() => Field<HtmlElement>(f, "g_Text_AcadCmd") != null);
+            return f;
+        }
+
+        [Fact]
+        public void DisplayField_NotInProject_IsAddedAndReadBack()
+        {
+            using (ZBFrm f = Opened(NewProject()))
+            {
+                f.SetFieldValueByDspName("补充说明", "甲");
+                f.SetFieldValueByDspName("补充说明", "乙");
+                Assert.Equal("乙", f.GetFieldValueByDspName("补充说明"));
+                Assert.Single(Field<XmlDocument>(f, "g_strXmlPrj").SelectNodes("lantenia/displayfield/item[@displayname='补充说明']"));
+            }
+        }
     }
 }
