@@ -97,7 +97,9 @@ namespace ZBTools
         private void MarkWordApp()
         {
             g_ArrMarkWordApp.Clear();
-            Process[] p = Process.GetProcesses();
+            // Word processes only (here and below): reading the name of any other process that
+            // ends while the list is read throws.
+            Process[] p = Process.GetProcessesByName("WINWORD");
             foreach (Process it in p)
             {
                 if (0 == string.Compare(it.ProcessName, "WINWORD", true))
@@ -110,12 +112,12 @@ namespace ZBTools
         {
             int nCount = 0;
 
-            Process[] p = Process.GetProcesses();
+            Process[] p = Process.GetProcessesByName("WINWORD");
             foreach (Process it in p)
             {
                 if (0 == string.Compare(it.ProcessName, "WINWORD", true))
                 {
-                    if (!g_ArrMarkWordApp.Contains(it.Id))
+                    if (g_ArrBatWordApp.Contains(it.Id))
                     {
                         nCount++;
                     }
@@ -125,19 +127,21 @@ namespace ZBTools
             return (nCount > 0);
         }
         /// <summary>
-        /// Kills every WINWORD process not recorded by MarkWordApp, including any the user opened
-        /// after the mark was taken.
+        /// Kills the WINWORD processes the batch started itself (print mode), not the user's own.
         /// </summary>
         private void KillNewWordApp()
         {
-            Process[] p = Process.GetProcesses();
+            Process[] p = Process.GetProcessesByName("WINWORD");
             foreach (Process it in p)
             {
                 if (0 == string.Compare(it.ProcessName, "WINWORD", true))
                 {
-                    if (!g_ArrMarkWordApp.Contains(it.Id))
+                    if (g_ArrBatWordApp.Contains(it.Id))
                     {
-                        it.Kill();
+                        // It may have exited, or be exiting, since it was listed.
+                        try { it.Kill(); }
+                        catch (InvalidOperationException) { }
+                        catch (System.ComponentModel.Win32Exception) { }
                     }
                 }
             }
@@ -146,10 +150,11 @@ namespace ZBTools
         private void UnMarkWordApp()
         {
             g_ArrMarkWordApp.Clear();
+            g_ArrBatWordApp.Clear();
         }
         /// <summary>
-        /// Polls up to 50 times at 40 ms, about 2 seconds, for Word instances started after
-        /// MarkWordApp to exit, then kills whatever is left. The place argument is not used.
+        /// Polls up to 50 times at 40 ms, about 2 seconds, for the Word instances the batch started
+        /// to exit, then kills whatever is left of them. The place argument is not used.
         /// </summary>
         private void WaitWordApp(string strWaitPlace)
         {
@@ -169,8 +174,8 @@ namespace ZBTools
         private void OnBatPDF()
         {
 
-            // Records the Word processes already running, so WaitWordApp and KillNewWordApp end
-            // only the instances started during this batch.
+            // Records the Word processes already running; WaitWordApp and KillNewWordApp end only
+            // the instances the batch starts itself.
             MarkWordApp();
 
             g_ArrBatPDF_Xpdf.Clear();
@@ -253,7 +258,7 @@ namespace ZBTools
             }
 
             // Set the busy flag before touching Word so overlapping timer ticks skip this step;
-            // every branch below clears it again, except the print path, which leaves it in place.
+            // every branch below clears it again once its item is dequeued.
             SetOnBatPDF_Flag();
 
             string strSrc = g_ArrBatPDF_Xpdf[0].ToString();
@@ -282,17 +287,19 @@ namespace ZBTools
             }
             else
             {
-                // Cleared before the blocking Word calls, so if GetZBDocFile returns empty and
-                // this method returns early, the next tick retries the same head item instead of
-                // stalling.
-                ClearOnBatPDF_Flag();
                 WaitWordApp("PDFHelper.MSWord2PDF");
 
                 strDst = YDWord.GetZBDocFile(g_strPrjDir, strSrc, strDst, ref arrValue, ref arrSizeMove);
-                // The item stays at the head of the queues, so the next tick starts it again from
-                // the beginning.
+                // An item that gives no document (GetZBDocFile has said why) is dropped, so the
+                // batch moves on instead of starting it again at every tick.
                 if (string.IsNullOrEmpty(strDst))
+                {
+                    g_ArrBatPDF_Xpdf.RemoveAt(0);
+                    g_ArrBatPDF_XpdfDst.RemoveAt(0);
+                    g_ArrBatPDF_PDF.RemoveAt(0);
+                    ClearOnBatPDF_Flag();
                     return;
+                }
                 WaitWordApp("YDWord.GetZBDocFile");
 
                 if (g_bSaveAsPdf)
@@ -308,14 +315,20 @@ namespace ZBTools
 
                 else
                 {
-                    // Print mode neither dequeues the item nor clears the flag, so the batch does
-                    // not move on from here while the flag file exists.
+                    // Print mode hands the document to Word and moves on; a Word process started
+                    // for it is recorded, so WaitWordApp ends it and no other.
                     Process p = new Process();
                     p.StartInfo.FileName = strDst;
                     p.StartInfo.UseShellExecute = true;
                     p.StartInfo.Verb = "print";
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    p.Start();
+                    if (p.Start()) g_ArrBatWordApp.Add(p.Id);
+
+                    g_ArrBatPDF_Xpdf.RemoveAt(0);
+                    g_ArrBatPDF_XpdfDst.RemoveAt(0);
+                    g_ArrBatPDF_PDF.RemoveAt(0);
+
+                    ClearOnBatPDF_Flag();
                 }
             }
         }

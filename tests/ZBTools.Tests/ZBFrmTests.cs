@@ -291,6 +291,14 @@ namespace ZBTools.Tests
             return f;
         }
 
+        // The test project with 采用合同格式 1 (self-drafted contract), whose file is not uploaded.
+        static string NoContractProject()
+        {
+            string prj = NewProject();
+            File.WriteAllText(prj, File.ReadAllText(prj).Replace("displayname=\"采用合同格式\" value=\"0\"", "displayname=\"采用合同格式\" value=\"1\""));
+            return prj;
+        }
+
         [Fact]
         public void DisplayField_NotInProject_IsAddedAndReadBack()
         {
@@ -300,6 +308,31 @@ namespace ZBTools.Tests
                 f.SetFieldValueByDspName("补充说明", "乙");
                 Assert.Equal("乙", f.GetFieldValueByDspName("补充说明"));
                 Assert.Single(Field<XmlDocument>(f, "g_strXmlPrj").SelectNodes("lantenia/displayfield/item[@displayname='补充说明']"));
+            }
+        }
+
+        [Fact]
+        public void BatPDF_ItemsGivingNoDocument_AreDroppedAndTheUsersWordLives()
+        {
+            string word = Path.Combine(TestPaths.NewDir(), "WINWORD");
+            File.Copy("/bin/sleep", word);
+            using (ZBFrm f = Opened(NoContractProject()))
+            using (System.Diagnostics.Process users = new System.Diagnostics.Process())
+            {
+                List<string> shown = Boxes(() =>
+                {
+                    typeof(ZBFrm).GetMethod("OnBatPDF", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, null);
+                    // A Word of the user's own (a program named WINWORD), opened while the batch runs.
+                    users.StartInfo = new System.Diagnostics.ProcessStartInfo(word, "60") { UseShellExecute = false };
+                    users.Start();
+                    PumpUntil(() => !Field<Timer>(f, "m_TimerPDF").Enabled);
+                });
+                // Each of the three queued items says why it gives no document once; then the batch ends.
+                Assert.Equal(new[] { "未上传第四章合同自拟文本！", "未上传第四章合同自拟文本！", "未上传第四章合同自拟文本！", "PDF生成完毕" }, shown);
+                Assert.False(users.HasExited);
+                users.Kill();
+                // The hidden progress window would stay among the open forms other tests list.
+                Field<Form>(f, "g_FrmProgress").Dispose();
             }
         }
     }
