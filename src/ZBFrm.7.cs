@@ -140,18 +140,18 @@ namespace ZBTools
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strDstWord));
             FrmProgressBar pb = new FrmProgressBar();
             pb.Progress = m_MakingWord;
-            // m_MakingWord runs under the progress dialog. The result is only reported, and the
-            // save dialog still opens after a failure or abort.
+            // m_MakingWord runs under the progress dialog. After a failure or abort there is no
+            // Word file to export, so the save dialog is not shown.
             DialogResult dr = pb.ShowDialog();
             switch (dr)
             {
                 case System.Windows.Forms.DialogResult.OK: break;
                 case System.Windows.Forms.DialogResult.Cancel:
                     System.Windows.Forms.MessageBox.Show("处理异常，因为:\n\n" + pb.Exception);
-                    break;
+                    return;
                 case System.Windows.Forms.DialogResult.Abort:
                     System.Windows.Forms.MessageBox.Show("用户终止");
-                    break;
+                    return;
             }
 
             saveDlg.Title = "导出招标/答疑文件";
@@ -159,7 +159,6 @@ namespace ZBTools
             // strBDName and strBDNo are always empty here, so the suggested name is just 招标文件.
             saveDlg.FileName = string.Format("{0}{1}{2}", strBDName, strBDNo, strFileType);
             if (System.Windows.Forms.DialogResult.OK != saveDlg.ShowDialog()) return;
-            // The copy throws if generation did not produce strDstWord.
             System.IO.File.Copy(strDstWord, saveDlg.FileName, true);
             MessageBox.Show(this, string.Format("招标/答疑文件：\n {0}\n已成功导出！", saveDlg.FileName),
                 "导出",

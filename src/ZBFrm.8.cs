@@ -78,7 +78,10 @@ namespace ZBTools
             ArrayList arrValue = new ArrayList();
             ArrayList arrSizeMove = new ArrayList();
             SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
-            GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
+            // An empty result leaves only the unfilled template copy: a failure, not a Word file to
+            // export.
+            if (string.IsNullOrEmpty(GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove)))
+                throw new Exception("未上传第四章合同自拟文本！");
             ctrl.CurrentValue = 100;
         }
 

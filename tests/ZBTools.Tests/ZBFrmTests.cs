@@ -335,5 +335,17 @@ namespace ZBTools.Tests
                 Field<Form>(f, "g_FrmProgress").Dispose();
             }
         }
+
+        [Fact]
+        public void ExportWord_GenerationFails_OffersNoSaveAndExportsNothing()
+        {
+            string doc = Path.Combine(TestPaths.NewDir(), "导出.doc");
+            using (ZBFrm f = Opened(NoContractProject()))
+            {
+                List<string> shown = Boxes(() => Click(f, "bExportToWord_ItemClick"), doc);
+                Assert.Equal(new[] { "未上传第四章合同自拟文本！", "处理异常，因为:\n\n未上传第四章合同自拟文本！" }, shown);
+                Assert.False(File.Exists(doc));
+            }
+        }
     }
 }
