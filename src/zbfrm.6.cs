@@ -227,9 +227,9 @@ namespace ZBTools
             }
 
 
-            // The name order is section number, type name, then short date. ToShortDateString
-            // follows the current culture's format.
-            this.saveDlg.FileName = string.Format(@"{0}_{2}_{1}", strDuanNo, DateTime.Now.ToShortDateString(), typeName);
+            // The name order is section number, type name, then date. The date is written as
+            // yyyy-MM-dd: a culture's short date may hold slashes, which a file name cannot.
+            this.saveDlg.FileName = string.Format(@"{0}_{2}_{1}", strDuanNo, DateTime.Now.ToString("yyyy-MM-dd"), typeName);
             if (DialogResult.OK != this.saveDlg.ShowDialog())
                 return;
 
@@ -352,7 +352,7 @@ namespace ZBTools
             string[] strDirs = Directory.GetDirectories(strDir);
             foreach (string str in strDirs)
             {
-                if (str.CompareTo(".") == 0 || str.CompareTo("..") == 0 || 0 == str.CompareTo(".svn"))
+                if (str.CompareTo(".") == 0 || str.CompareTo("..") == 0 || 0 == Path.GetFileName(str).CompareTo(".svn"))
                 {
                     continue;
                 }
