@@ -648,10 +648,9 @@ namespace ZBTools
                     // The short pause gives the just-shown progress window time to paint before
                     // the blocking conversion runs on the UI thread.
                     System.Threading.Thread.Sleep(50);
-                    PDFHelper.Jpg2PDF(openDlg.FileName, path);
-                    // SetClose is not reached if the conversion throws, so the progress window
-                    // would stay open.
-                    g_FrmProgress.SetClose();
+                    // The progress window is closed also when the conversion throws.
+                    try { PDFHelper.Jpg2PDF(openDlg.FileName, path); }
+                    finally { g_FrmProgress.SetClose(); }
                     break;
                 case ".doc":
                 case ".docx":
@@ -662,8 +661,8 @@ namespace ZBTools
                     g_FrmProgress.g_FrmZB = this;
                     g_FrmProgress.Show(this);
                     System.Threading.Thread.Sleep(50);
-                    PDFHelper.MSWord2PDF(openDlg.FileName, path);
-                    g_FrmProgress.SetClose();
+                    try { PDFHelper.MSWord2PDF(openDlg.FileName, path); }
+                    finally { g_FrmProgress.SetClose(); }
                     break;
                 case ".enzf":
                     break;
