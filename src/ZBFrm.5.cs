@@ -258,7 +258,8 @@ namespace ZBTools
             }
 
             // Set the busy flag before touching Word so overlapping timer ticks skip this step;
-            // every branch below clears it again once its item is dequeued.
+            // every branch below clears it again, except the print path, whose printer callback
+            // (prn_OnFileSaved) does.
             SetOnBatPDF_Flag();
 
             string strSrc = g_ArrBatPDF_Xpdf[0].ToString();
@@ -315,20 +316,16 @@ namespace ZBTools
 
                 else
                 {
-                    // Print mode hands the document to Word and moves on; a Word process started
-                    // for it is recorded, so WaitWordApp ends it and no other.
+                    // Print mode leaves the item and the flag in place: the printer's callback,
+                    // prn_OnFileSaved, writes the printed PDF for the head item, dequeues it and
+                    // clears the flag. A Word process started for it is recorded, so WaitWordApp
+                    // ends it and no other.
                     Process p = new Process();
                     p.StartInfo.FileName = strDst;
                     p.StartInfo.UseShellExecute = true;
                     p.StartInfo.Verb = "print";
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     if (p.Start()) g_ArrBatWordApp.Add(p.Id);
-
-                    g_ArrBatPDF_Xpdf.RemoveAt(0);
-                    g_ArrBatPDF_XpdfDst.RemoveAt(0);
-                    g_ArrBatPDF_PDF.RemoveAt(0);
-
-                    ClearOnBatPDF_Flag();
                 }
             }
         }
