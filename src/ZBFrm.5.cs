@@ -94,9 +94,18 @@ namespace ZBTools
             return;
         }
 
+        /// <summary>
+        /// Starts the batch with an empty list of the Word processes it starts itself (print
+        /// mode); the Word processes already running, or opened by the user, are not marked.
+        /// </summary>
         private void MarkWordApp()
         {
             g_ArrMarkWordApp.Clear();
+        }
+        private bool HasNewWordApp()
+        {
+            int nCount = 0;
+
             // Word processes only (here and below): reading the name of any other process that
             // ends while the list is read throws.
             Process[] p = Process.GetProcessesByName("WINWORD");
@@ -104,20 +113,7 @@ namespace ZBTools
             {
                 if (0 == string.Compare(it.ProcessName, "WINWORD", true))
                 {
-                    g_ArrMarkWordApp.Add(it.Id);
-                }
-            }
-        }
-        private bool HasNewWordApp()
-        {
-            int nCount = 0;
-
-            Process[] p = Process.GetProcessesByName("WINWORD");
-            foreach (Process it in p)
-            {
-                if (0 == string.Compare(it.ProcessName, "WINWORD", true))
-                {
-                    if (g_ArrBatWordApp.Contains(it.Id))
+                    if (g_ArrMarkWordApp.Contains(it.Id))
                     {
                         nCount++;
                     }
@@ -136,7 +132,7 @@ namespace ZBTools
             {
                 if (0 == string.Compare(it.ProcessName, "WINWORD", true))
                 {
-                    if (g_ArrBatWordApp.Contains(it.Id))
+                    if (g_ArrMarkWordApp.Contains(it.Id))
                     {
                         // It may have exited, or be exiting, since it was listed.
                         try { it.Kill(); }
@@ -150,7 +146,6 @@ namespace ZBTools
         private void UnMarkWordApp()
         {
             g_ArrMarkWordApp.Clear();
-            g_ArrBatWordApp.Clear();
         }
         /// <summary>
         /// Polls up to 50 times at 40 ms, about 2 seconds, for the Word instances the batch started
@@ -174,8 +169,7 @@ namespace ZBTools
         private void OnBatPDF()
         {
 
-            // Records the Word processes already running; WaitWordApp and KillNewWordApp end only
-            // the instances the batch starts itself.
+            // WaitWordApp and KillNewWordApp end only the Word instances the batch starts itself.
             MarkWordApp();
 
             g_ArrBatPDF_Xpdf.Clear();
@@ -325,7 +319,7 @@ namespace ZBTools
                     p.StartInfo.UseShellExecute = true;
                     p.StartInfo.Verb = "print";
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                    if (p.Start()) g_ArrBatWordApp.Add(p.Id);
+                    if (p.Start()) g_ArrMarkWordApp.Add(p.Id);
                 }
             }
         }

@@ -283,10 +283,6 @@ namespace ZBTools
         /// 生成PDF时，word文件存储Array
         /// </summary>
         private System.Collections.ArrayList g_ArrMarkWordApp = new System.Collections.ArrayList();
-        /// <summary>
-        /// 批量打印时本程序启动的word进程
-        /// </summary>
-        private System.Collections.ArrayList g_ArrBatWordApp = new System.Collections.ArrayList();
 
         FrmProgress g_FrmProgress = new FrmProgress();
 
