@@ -29,11 +29,11 @@ namespace ZBTools.BLL
                     if (strType.Equals(strToolType))
                     {
                         string strServeTxtURL = XmlHelper.GetAttributeInnerTxt(node, "Url");
-                        string strServeVesionNo = XmlHelper.GetAttributeInnerTxt(node, "Ver");
-                        System.Version CurrentVesionNo = new System.Version(strCurrentVersionNo);
-                        CurrentVesionNo = new System.Version(CurrentVesionNo.Major, CurrentVesionNo.Minor, CurrentVesionNo.Build);
-                        System.Version serveversion = new System.Version(strServeVesionNo);
-                        if (serveversion > CurrentVesionNo)
+                        string strServeVersionNo = XmlHelper.GetAttributeInnerTxt(node, "Ver");
+                        System.Version CurrentVersionNo = new System.Version(strCurrentVersionNo);
+                        CurrentVersionNo = new System.Version(CurrentVersionNo.Major, CurrentVersionNo.Minor, CurrentVersionNo.Build);
+                        System.Version serveversion = new System.Version(strServeVersionNo);
+                        if (serveversion > CurrentVersionNo)
                         {
                             return strServeTxtURL;
                         }

@@ -211,11 +211,11 @@ namespace ZBTools.BLL
                 {
                     foreach (System.Windows.Forms.TreeNode tnd in nd.Nodes)
                     {
-                        string strNaem = Path.GetFileNameWithoutExtension(tnd.Name);
+                        string strName = Path.GetFileNameWithoutExtension(tnd.Name);
                         // Empty names are excluded because an empty string is contained in every
                         // string and would match the first node.
-                        if (!string.IsNullOrEmpty(strNaem)
-                            && (strNaem.IndexOf(url) >= 0 || url.IndexOf(strNaem) >= 0))
+                        if (!string.IsNullOrEmpty(strName)
+                            && (strName.IndexOf(url) >= 0 || url.IndexOf(strName) >= 0))
                         {
                             zbTree.SelectedNode = tnd;
                             return;
@@ -224,9 +224,9 @@ namespace ZBTools.BLL
                 }
                 else
                 {
-                    string strNaem = Path.GetFileNameWithoutExtension(nd.Name);
-                    if (!string.IsNullOrEmpty(strNaem)
-                        && (strNaem.IndexOf(url) >= 0 || url.IndexOf(strNaem) >= 0))
+                    string strName = Path.GetFileNameWithoutExtension(nd.Name);
+                    if (!string.IsNullOrEmpty(strName)
+                        && (strName.IndexOf(url) >= 0 || url.IndexOf(strName) >= 0))
                     {
                         zbTree.SelectedNode = nd;
                         return;

@@ -57,9 +57,9 @@ namespace XmlTools
             {
                 // The attribute has to be created through the owning document, because a node only
                 // accepts attributes that belong to its own document.
-                XmlAttribute atribute = nd.OwnerDocument.CreateAttribute(strAttributeName);  //创建属性
-                atribute.InnerText = strTxt;
-                nd.Attributes.Append(atribute);
+                XmlAttribute attribute = nd.OwnerDocument.CreateAttribute(strAttributeName);  //创建属性
+                attribute.InnerText = strTxt;
+                nd.Attributes.Append(attribute);
             }
             else
             {
