@@ -512,23 +512,23 @@ namespace ZBTools.BLL
             // The performance sub-items restart from 1 under the new major number.
             iCount = 1;
             //业绩
-            bool bydq = true;
-            string ywzf = GetBiaoShuValue("评分标准商务部分业绩总分");
-            if (string.IsNullOrEmpty(ywzf))
+            bool byj = true;
+            string syjzf = GetBiaoShuValue("评分标准商务部分业绩总分");
+            if (string.IsNullOrEmpty(syjzf))
             {
-                bydq = false;
+                byj = false;
             }
             else
             {
                 // A non-empty total must parse as a double or an exception is thrown. A total of
                 // exactly zero leaves the whole performance section out.
-                if (double.Parse(ywzf) == 0)
+                if (double.Parse(syjzf) == 0)
                 {
-                    bydq = false;
+                    byj = false;
                 }
             }
 
-            if (bydq)
+            if (byj)
             {
                 econmicZF = pDoc.CreateElement("", "EconomicCS", "");
                 econmicZF.SetAttribute("Xh", iZXH.ToString());
@@ -537,7 +537,7 @@ namespace ZBTools.BLL
                 econmicZF.SetAttribute("AutoCalc", "0"); //计算方式
                 econmicZF.SetAttribute("DFFS", "1");
                 econmicZF.SetAttribute("MinDF", "0");
-                econmicZF.SetAttribute("MaxDF", ywzf);
+                econmicZF.SetAttribute("MaxDF", syjzf);
                 econmicZF.SetAttribute("JZZGS", "");
                 econmicZF.SetAttribute("JZZGSParams", "");
                 econmicZF.SetAttribute("GS", "");
@@ -604,23 +604,23 @@ namespace ZBTools.BLL
                 }
 
                 //6.5.3.2 项目负责人业绩
-                bool bPSBZ = true;
+                bool bxmfzryj = true;
                 string xmfzr = GetBiaoShuValue("评分标准商务部分项目负责人业绩总分");
                 if (string.IsNullOrEmpty(xmfzr))
                 {
-                    bPSBZ = false;
+                    bxmfzryj = false;
                 }
                 else
                 {
                     if (double.Parse(xmfzr) == 0)
                     {
-                        bPSBZ = false;
+                        bxmfzryj = false;
                     }
                 }
 
                 // Same rule as the company item: an empty or zero total omits the
                 // leader-performance row.
-                if (bPSBZ)
+                if (bxmfzryj)
                 {
 
                     JSON = GetBiaoShuValue("评分标准投标项目总负责人业绩评分标准");
