@@ -49,62 +49,62 @@ namespace ZBTools.BLL
                 #region 第二章 投标人须知
                 string URLstr = "ZBWJ2.html";
                
-                int isNum = 0;
-                int isNum2 = 0;
+                int nDesignCostSupervisionCount = 0;
+                int nScopeCount = 0;
 
               
                 // Each scope box counts only when its value is exactly "1"; any other value,
-                // including empty, counts as unchecked. isNum2 counts all six scopes. isNum counts
-                // only design, cost consulting and supervision, so those three add to both
-                // counters.
+                // including empty, counts as unchecked. nScopeCount counts all six scopes.
+                // nDesignCostSupervisionCount counts only design, cost consulting and
+                // supervision, so those three add to both counters.
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围项目策划勾选").CompareTo("1"))
                 {
-                    isNum2++;
+                    nScopeCount++;
                 }
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围招标代理勾选").CompareTo("1"))
                 {
-                    isNum2++;
+                    nScopeCount++;
                 }
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围项目管理勾选").CompareTo("1"))
                 {
-                    isNum2++;
+                    nScopeCount++;
                 }
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围工程设计勾选").CompareTo("1"))
                 {
-                    isNum++;
-                    isNum2++;
+                    nDesignCostSupervisionCount++;
+                    nScopeCount++;
                 }
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围造价咨询勾选").CompareTo("1"))
                 {
-                    isNum++;
-                    isNum2++;
+                    nDesignCostSupervisionCount++;
+                    nScopeCount++;
                 }
                 if (0 == CommonBLL.GetValue(arrNameTotal, arrValueTotal, "招标范围工程监理勾选").CompareTo("1"))
                 {
-                    isNum++;
-                    isNum2++;
+                    nDesignCostSupervisionCount++;
+                    nScopeCount++;
                 }
                 // The rule is at least three of the six scopes. Example: planning, agency and
-                // management alone give isNum2 = 3, which passes here, but isNum = 0, so the next
-                // check still reports an error.
-                if (isNum2 < 3)
+                // management alone give nScopeCount = 3, which passes here, but
+                // nDesignCostSupervisionCount = 0, so the next check still reports an error.
+                if (nScopeCount < 3)
                 {
                     ArrName.Add("第二章 投标人须知");
                     ArrUrl.Add(URLstr);
                     ArrError.Add("1");
                     ArrType.Add("错误");
-                    // isNum2 is passed to string.Format, but the message has no placeholder, so
-                    // the count does not appear in the text.
-                    ArrContent.Add(string.Format("投标人须知前附表【1.3.1招标范围】 项目策划、工程设计、招标代理、造价咨询、工程监理、项目管理六项中至少选择三项！", isNum2));
+                    // nScopeCount is passed to string.Format, but the message has no placeholder,
+                    // so the count does not appear in the text.
+                    ArrContent.Add(string.Format("投标人须知前附表【1.3.1招标范围】 项目策划、工程设计、招标代理、造价咨询、工程监理、项目管理六项中至少选择三项！", nScopeCount));
                 }
             
-                if (isNum < 2)
+                if (nDesignCostSupervisionCount < 2)
                 {
                     ArrName.Add("第二章 投标人须知");
                     ArrUrl.Add(URLstr);
                     ArrError.Add("1");
                     ArrType.Add("错误");
-                    ArrContent.Add(string.Format("投标人须知前附表【1.3.1招标范围】 工程设计、造价咨询、工程监理三项中至少选择两项！", isNum));
+                    ArrContent.Add(string.Format("投标人须知前附表【1.3.1招标范围】 工程设计、造价咨询、工程监理三项中至少选择两项！", nDesignCostSupervisionCount));
                 }
                 // Only the cash option counts as a valid bond payment method. Any value other than
                 // "1" adds the error.
@@ -153,19 +153,19 @@ namespace ZBTools.BLL
                 #region 分章节
                 URLstr = "ZBWJ3.html";
 
-                decimal szszf = new decimal(0);
-                decimal dszszf = new decimal(0);
+                decimal dJsbzf = new decimal(0);
+                decimal dSwbzf = new decimal(0);
                 // An empty section total becomes "0". A non-numeric value leaves the TryParse
                 // result at 0. Either way the 100-point check below treats that section as 0
                 // points.
-                string Fzszzzf = string.IsNullOrEmpty(CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术标总分")) ? "0" : CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术标总分"); ;
-                string ZSWFZZF = string.IsNullOrEmpty(CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务标总分")) ? "0" : CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务标总分");
-                if (decimal.TryParse(Fzszzzf, out szszf)) szszf = decimal.Parse(Fzszzzf);
-                if (decimal.TryParse(ZSWFZZF, out dszszf)) dszszf = decimal.Parse(ZSWFZZF);
+                string strJsbzf = string.IsNullOrEmpty(CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术标总分")) ? "0" : CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术标总分");
+                string strSwbzf = string.IsNullOrEmpty(CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务标总分")) ? "0" : CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务标总分");
+                if (decimal.TryParse(strJsbzf, out dJsbzf)) dJsbzf = decimal.Parse(strJsbzf);
+                if (decimal.TryParse(strSwbzf, out dSwbzf)) dSwbzf = decimal.Parse(strSwbzf);
 
                 // The technical and business totals must add up to exactly 100. Example: 60 + 40
                 // passes, while 60 + 39.5 is reported.
-                if ((szszf+dszszf)==100)
+                if ((dJsbzf+dSwbzf)==100)
                 {
                     
                 }
@@ -453,20 +453,20 @@ namespace ZBTools.BLL
                 bool isSZ = false;
                 int SZint = 0;
               
-                string PDAstr1 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法一");
-                if (0 == PDAstr1.CompareTo("1"))
+                string strBasePriceMethod1 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法一");
+                if (0 == strBasePriceMethod1.CompareTo("1"))
                 {
                     isSZ = true;
                     SZint++;
                 }
-                string PDAstr2 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法二");
-                if (0 == PDAstr2.CompareTo("1"))
+                string strBasePriceMethod2 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法二");
+                if (0 == strBasePriceMethod2.CompareTo("1"))
                 {
                     isSZ = true;
                     SZint++;
                 }
-                string PDAstr3 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法三");
-                if (0 == PDAstr3.CompareTo("1"))
+                string strBasePriceMethod3 = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准评标基准价计算方法三");
+                if (0 == strBasePriceMethod3.CompareTo("1"))
                 {
                     isSZ= true;
                     SZint++;
