@@ -495,8 +495,7 @@ namespace ZBTools.BLL
                 }
 
 
-                decimal D28 = new decimal(0);
-                D28 = 28;
+                decimal D28 = 28;
                 string Titou = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分投标报价总分");
                 // An empty or non-numeric total counts as 0, as the section totals above, so the
                 // check goes on. The same holds for the credit, performance, lead and staff totals
@@ -531,7 +530,7 @@ namespace ZBTools.BLL
                         ArrUrl.Add(URLstr);
                         ArrError.Add("1");
                         ArrType.Add("错误");
-                        ArrContent.Add(string.Format("评分标准评标价低于或高于基准价扣分标准必须设置分值！"));
+                        ArrContent.Add("评分标准评标价低于或高于基准价扣分标准必须设置分值！");
                     }
                     else
                     {
@@ -544,14 +543,13 @@ namespace ZBTools.BLL
                             ArrUrl.Add(URLstr);
                             ArrError.Add("1");
                             ArrType.Add("错误");
-                            ArrContent.Add(string.Format("评分标准评标价高于基准价扣分分值必须大于等于评标价低于基准价扣分分值的1.5倍！"));
+                            ArrContent.Add("评分标准评标价高于基准价扣分分值必须大于等于评标价低于基准价扣分分值的1.5倍！");
                         }
                     }
                 }
 
 
-                decimal D4 = new decimal(0);
-                D4 = 4;
+                decimal D4 = 4;
                 string XYXY = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分信用总分");
                 decimal.TryParse(XYXY, out decimal XYsz);
 
@@ -565,8 +563,7 @@ namespace ZBTools.BLL
                 }
 
 
-                decimal D6 = new decimal(0);
-                D6 = 6;
+                decimal D6 = 6;
                 string YJ = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分业绩总分");
                 decimal.TryParse(YJ, out decimal YJsz);
 
@@ -580,8 +577,7 @@ namespace ZBTools.BLL
                 }
 
 
-                decimal D7 = new decimal(0);
-                D7 = 7;
+                decimal D7 = 7;
                 string SXFZR = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分项目总负责人总分");
                 decimal.TryParse(SXFZR, out decimal sxfzrsz);
 
@@ -594,8 +590,7 @@ namespace ZBTools.BLL
                     ArrContent.Add(string.Format("“项目总负责人”分值必须小于或等于{0}分！", D7.ToString()));
                 }
 
-                decimal D25 = new decimal(0);
-                D25 = 25;
+                decimal D25 = 25;
                 string QTRY = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准商务部分咨询机构其他人员总分");
                 decimal.TryParse(QTRY, out decimal qtrysz);
 
@@ -608,8 +603,7 @@ namespace ZBTools.BLL
                     ArrContent.Add(string.Format("“咨询机构其他人员”分值必须小于或等于{0}分！", D25.ToString()));
                 }
 
-                decimal D30 = new decimal(0);
-                D30 = 30;
+                decimal D30 = 30;
                 string Sqfy = CommonBLL.GetValue(arrNameTotal, arrValueTotal, "评分标准技术部分全过程工程咨询服务实施方案总分");
                 decimal.TryParse(Sqfy, out decimal sqfysz);
 
@@ -637,7 +631,7 @@ namespace ZBTools.BLL
                         ArrUrl.Add("upcontract.html");
                         ArrError.Add("1");
                         ArrType.Add("错误");
-                        ArrContent.Add(string.Format("未上传WORD文档！"));
+                        ArrContent.Add("未上传WORD文档！");
                     }
                 }
 
