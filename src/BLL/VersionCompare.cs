@@ -15,8 +15,7 @@ namespace ZBTools.BLL
             try
             {
                 string strUrl = "http://updates.example/tools/qgc/updatelist.xml";
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc = ProcessItem(strUrl);
+                XmlDocument xmlDoc = ProcessItem(strUrl);
                 if (null == xmlDoc)
                 {
                     if (strToolType.Equals("zb")) { return "http://updates.example/tools/qgc/南京全过程工程咨询服务网上招标文件制作工具.exe"; }

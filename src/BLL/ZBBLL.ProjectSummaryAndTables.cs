@@ -265,7 +265,7 @@ namespace ZBTools.BLL
                 aNode.SetAttribute("LastTime", DateTime.Now.ToString("yyyy年MM月dd日HH:mm:ss"));
 
                 //在根节点开头插入节点
-                XmlNode root2 = doc.DocumentElement.PrependChild(aNode);
+                doc.DocumentElement.PrependChild(aNode);
 
 
                 doc.Save(fileName);
@@ -346,7 +346,7 @@ namespace ZBTools.BLL
                     aNode.SetAttribute("ProjectPath", strPrjPath);
                     aNode.SetAttribute("LastTime", DateTime.Now.ToString("yyyy年MM月dd日HH:mm:ss"));
                     //在根节点开头插入节点
-                    XmlNode root2 = doc.DocumentElement.PrependChild(aNode);
+                    doc.DocumentElement.PrependChild(aNode);
                     doc.Save(fileName);
                 }
             }
@@ -519,7 +519,7 @@ namespace ZBTools.BLL
                 dr["TYPE"] = strType;
                 dr["PSYS"] = strPGYS;
                 dr["PSBZ"] = strPGBZ;
-                dt.Rows.Add(dr); ;
+                dt.Rows.Add(dr);
             }
         }
         private void GetDJPFMS(ref DataTable dt, string strType, string strJson)
@@ -560,7 +560,7 @@ namespace ZBTools.BLL
                 dr["TYPE"] = strType;
                 dr["PSYS"] = strPGYS;
                 dr["PSBZ"] = strPGBZ;
-                dt.Rows.Add(dr); ;
+                dt.Rows.Add(dr);
             }
         }
         private void GetDJZJPFMS(ref DataTable dt, string strType, string strJson)
@@ -609,7 +609,7 @@ namespace ZBTools.BLL
                 dr["TYPE"] = strType;
                 dr["PSYS"] = strPGYS;
                 dr["PSBZ"] = strPGBZ;
-                dt.Rows.Add(dr); ;
+                dt.Rows.Add(dr);
             }
         }
         private void CreateZBtempDir(ProjectModel model)
@@ -620,7 +620,7 @@ namespace ZBTools.BLL
                 return;
             string folder = model.TempDir;
             if (System.IO.Directory.Exists(folder)) return;
-            System.IO.DirectoryInfo myDir = System.IO.Directory.CreateDirectory(folder);
+            System.IO.Directory.CreateDirectory(folder);
         }
 
         public NameValueCollection GetQueryString(string queryString)

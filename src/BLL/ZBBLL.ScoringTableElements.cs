@@ -76,7 +76,7 @@ namespace ZBTools.BLL
                 int xh = i + 1;
                 // Technical rows are numbered 1, 2, 3… from the row position alone. strZXH does
                 // not take part in this numbering.
-                string strXh = string.Format("{0}", xh.ToString());
+                string strXh = xh.ToString();
                 string Psys = dt.Rows[i]["Psys"].ToString();
                 string Psbz = dt.Rows[i]["Psbz"].ToString();
                 string MaxDf = dt.Rows[i]["MaxDF"].ToString();

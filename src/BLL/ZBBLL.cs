@@ -380,7 +380,7 @@ namespace ZBTools.BLL
             // The stored ceiling price must parse as a decimal, or decimal.Parse throws and no
             // ZBInfo element is built. It is multiplied by 10000 before writing, so an entry of
             // 12.5 is written as 125000.0.
-            decimal nBudget = decimal.Parse(GetBiaoShuValue("投标报价最高限价").ToString());
+            decimal nBudget = decimal.Parse(GetBiaoShuValue("投标报价最高限价"));
             nBudget *= 10000;
             childElem1 = pDoc.CreateElement("", "ZBInfoMx", "");
             childElem1.SetAttribute("Xh", nIdx.ToString());
