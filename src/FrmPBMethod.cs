@@ -1594,20 +1594,20 @@ namespace ZBTools
         private void btnRowUp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            bool blCancel = false;
+            bool bCanContinue = false;
             if (this.gvPBMethodView.IsEditing)
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
                     this.gvPBMethodView.HideEditor();
-                    blCancel = true;
+                    bCanContinue = true;
                 }
             }
             else
             {
-                blCancel = true;
+                bCanContinue = true;
             }
-            if (blCancel)
+            if (bCanContinue)
             {
                 int focusedRowIndex = this.gvPBMethodView.FocusedRowHandle;
                 if (focusedRowIndex > 0)
@@ -1641,20 +1641,20 @@ namespace ZBTools
         private void btnRowDown_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            bool blCancel = false;
+            bool bCanContinue = false;
             if (this.gvPBMethodView.IsEditing)
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
                     this.gvPBMethodView.HideEditor();
-                    blCancel = true;
+                    bCanContinue = true;
                 }
             }
             else
             {
-                blCancel = true;
+                bCanContinue = true;
             }
-            if (blCancel)
+            if (bCanContinue)
             {
                 int focusedRowIndex = this.gvPBMethodView.FocusedRowHandle;
                 if (focusedRowIndex < 0) return;
