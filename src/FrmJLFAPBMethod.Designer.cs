@@ -1467,7 +1467,7 @@ namespace ZBTools
             this.Name = "FrmJLFAPBMethod";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "设置评标办法";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmPBMethod_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmJLFAPBMethod_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.gvPBMethod)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gvPBMethodView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemCheckEdit1)).EndInit();

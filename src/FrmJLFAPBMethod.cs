@@ -155,7 +155,7 @@ namespace ZBTools
             }
         }
 
-        private void FrmPBMethod_FormClosed(object sender, FormClosedEventArgs e)
+        private void FrmJLFAPBMethod_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
 
