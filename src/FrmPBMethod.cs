@@ -1915,22 +1915,22 @@ namespace ZBTools
             strSettingJson = Newtonsoft.Json.JsonConvert.SerializeObject(dt, new Newtonsoft.Json.JsonConverter[] { new Newtonsoft.Json.Converters.DataTableConverter() });
             strSettingJson = "{\"total\":" + this.gvPBMethodView.RowCount.ToString() + ",\"rows\":" + strSettingJson + "}";
             g_FrmZB.SetFieldValueByDspName(this.g_PBCategory, strSettingJson);
-            string spAccount = string.Empty;
+            string strTotalFieldName = string.Empty;
             switch (g_PBCategory)
             {
                 case "评分标准服务团队项目总负责人评分标准":
-                    spAccount = "评分标准商务部分项目总负责人总分";
+                    strTotalFieldName = "评分标准商务部分项目总负责人总分";
                     break;
                 case "评分标准服务团队负责人配置情况评分标准":
-                    spAccount = "评分标准商务部分服务团队负责人配置情况总分";
+                    strTotalFieldName = "评分标准商务部分服务团队负责人配置情况总分";
                     break;
                 case "评分标准服务团队其他成员配置情况评分标准":
-                    spAccount = "评分标准商务部分服务团队其他成员配置情况总分";
+                    strTotalFieldName = "评分标准商务部分服务团队其他成员配置情况总分";
                     break;
                 default:
                     break;
             }
-            g_FrmZB.SetFieldValueByDspName(spAccount, this.txtTotalInfo.Tag.ToString());
+            g_FrmZB.SetFieldValueByDspName(strTotalFieldName, this.txtTotalInfo.Tag.ToString());
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
