@@ -1544,7 +1544,7 @@ namespace ZBTools
         private void BindData(string strJson, string strType)
         {
             DataTable dt = new DataTable();
-            ZBTools.BLL.ZBBLL bll = new global::ZBTools.BLL.ZBBLL();
+            ZBTools.BLL.ZBBLL bll = new ZBTools.BLL.ZBBLL();
             dt = bll.GetDataTableFromJson(strJson);
             this.gvPBMethod.DataSource = dt;
         }
@@ -1912,7 +1912,7 @@ namespace ZBTools
         {
             DataTable dt = (DataTable)this.gvPBMethod.DataSource;
             string strSettingJson = "";
-            strSettingJson = Newtonsoft.Json.JsonConvert.SerializeObject(dt, new Newtonsoft.Json.JsonConverter[] { new Newtonsoft.Json.Converters.DataTableConverter() });
+            strSettingJson = Newtonsoft.Json.JsonConvert.SerializeObject(dt, new Newtonsoft.Json.Converters.DataTableConverter());
             strSettingJson = "{\"total\":" + this.gvPBMethodView.RowCount.ToString() + ",\"rows\":" + strSettingJson + "}";
             g_FrmZB.SetFieldValueByDspName(this.g_PBCategory, strSettingJson);
             string strTotalFieldName = string.Empty;
