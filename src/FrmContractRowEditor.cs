@@ -67,9 +67,9 @@ namespace ZBTools
         {
             DataTable dt = new DataTable();
 
-            ZBBLL C = new ZBBLL();
+            ZBBLL bll = new ZBBLL();
 
-            dt = C.GetContractRowDataTableFromJson(strJson);
+            dt = bll.GetContractRowDataTableFromJson(strJson);
 
             // SaveMultiRowSetting casts DataSource back to DataTable, so this must stay a
             // DataTable.
