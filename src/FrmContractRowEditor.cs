@@ -88,9 +88,7 @@ namespace ZBTools
             {
                 if (e.Info.Kind == IndicatorKind.Row)
                 {
-                    int Index = e.RowHandle + 1;
-
-                    e.Info.DisplayText = string.Format("{0}", Index.ToString());
+                    e.Info.DisplayText = (e.RowHandle + 1).ToString();
                 }
             }
             else if (e.Info.Kind == IndicatorKind.Header)
@@ -338,8 +336,7 @@ namespace ZBTools
                 // Numbers follow DataTable order, which is the grid order because sorting is
                 // turned off. Three rows get "1", "2", "3".
                 DataRow dr = dt.Rows[i];
-                int k = i + 1;
-                dr["Xh"] = string.Format("{0}", k.ToString());
+                dr["Xh"] = (i + 1).ToString();
             }
 
             // 将dt序列化为json字符串
