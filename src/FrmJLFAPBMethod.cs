@@ -88,8 +88,6 @@ namespace ZBTools
             {
                 if (e.Info.Kind == IndicatorKind.Row)
                 {
-                    string strSelect = gvPBMethodView.GetRowCellValue(e.RowHandle, "IsSelect").ToString();
-
                     // The number comes from the row handle, so handle 0 shows 1 and the numbers
                     // follow the current order after moves; the Xh field plays no part.
                     e.Info.DisplayText = (e.RowHandle + 1).ToString();
