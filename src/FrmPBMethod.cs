@@ -1960,9 +1960,9 @@ namespace ZBTools
             DataTable dt = (DataTable)this.gvPBMethod.DataSource;
             foreach (DataRow dr in dt.Rows)
             {
-                decimal dd = new decimal(0);
-                if (!string.IsNullOrEmpty(dr["MaxDF"].ToString())) dd = decimal.Parse(dr["MaxDF"].ToString());
-                dTotal = dTotal + dd;
+                decimal decMaxDF = new decimal(0);
+                if (!string.IsNullOrEmpty(dr["MaxDF"].ToString())) decMaxDF = decimal.Parse(dr["MaxDF"].ToString());
+                dTotal = dTotal + decMaxDF;
             }
             this.txtTotalInfo.Caption = "总计： " + dTotal.ToString() + " 分";
             this.txtTotalInfo.Tag = dTotal.ToString();
