@@ -556,55 +556,55 @@ namespace ZBTools
             // The doubled braces are format escapes, so 3 rows give {"total":3,"rows":[...]}.
             // total is the grid's RowCount and counts unselected rows too.
             string strBaseJson = "{{\"total\":{0},\"rows\":{1}}}";
-            string strPBItemCategoryName;
+            string strTotalFieldName;
             int iTotalRows = gvPBMethodView.RowCount;
             strTemp = string.Format(strBaseJson, iTotalRows.ToString(), strTemp);
 
             g_FrmZB.SetFieldValueByDspName(g_PBCategory, strTemp);
-            strPBItemCategoryName = string.Empty;
+            strTotalFieldName = string.Empty;
             // Each category maps to the parent field that receives its selected total. The case
             // strings must match g_PBCategory exactly; that value comes from the parent's
             // g_PBSettingType or from the constructor argument.
             switch (g_PBCategory)
             {
                 case "评分标准全过程工程咨询服务总纲评价评分标准":
-                    strPBItemCategoryName = "评分标准技术部分全过程工程咨询服务总纲评价总分";
+                    strTotalFieldName = "评分标准技术部分全过程工程咨询服务总纲评价总分";
                     break;
                 case "评分标准全过程工程咨询服务组织方案评分标准":
-                    strPBItemCategoryName = "评分标准技术部分全过程工程咨询服务组织方案总分";
+                    strTotalFieldName = "评分标准技术部分全过程工程咨询服务组织方案总分";
                     break;
                 case "评分标准项目策划评分标准":
-                    strPBItemCategoryName = "评分标准技术部分项目策划总分";
+                    strTotalFieldName = "评分标准技术部分项目策划总分";
                     break;
                 case "评分标准招标代理评分标准":
-                    strPBItemCategoryName = "评分标准技术部分工程招标代理总分";
+                    strTotalFieldName = "评分标准技术部分工程招标代理总分";
                     break;
                 case "评分标准工程设计评分标准":
-                    strPBItemCategoryName = "评分标准技术部分工程设计总分";
+                    strTotalFieldName = "评分标准技术部分工程设计总分";
                     break;
                 case "评分标准工程监理评分标准":
-                    strPBItemCategoryName = "评分标准技术部分工程监理总分";
+                    strTotalFieldName = "评分标准技术部分工程监理总分";
                     break;
                 case "评分标准造价咨询评分标准":
-                    strPBItemCategoryName = "评分标准技术部分造价咨询总分";
+                    strTotalFieldName = "评分标准技术部分造价咨询总分";
                     break;
                 case "评分标准项目管理评分标准":
-                    strPBItemCategoryName = "评分标准技术部分项目管理总分";
+                    strTotalFieldName = "评分标准技术部分项目管理总分";
                     break;
                 case "评分标准其他评分标准":
-                    strPBItemCategoryName = "评分标准技术部分其他总分";
+                    strTotalFieldName = "评分标准技术部分其他总分";
                     break;
                 case "评分标准项目合同与信息管理评分标准":
-                    strPBItemCategoryName = "评分标准技术部分项目合同与信息管理总分";
+                    strTotalFieldName = "评分标准技术部分项目合同与信息管理总分";
                     break;
                 case "评分标准项目总负责人答辩评分标准":
-                    strPBItemCategoryName = "评分标准技术部分项目总负责人答辩总分";
+                    strTotalFieldName = "评分标准技术部分项目总负责人答辩总分";
                     break;
             }
 
             // Tag is set by UpdateTotalInfo, so the value saved is the selected total from its
             // last run.
-            g_FrmZB.SetFieldValueByDspName(strPBItemCategoryName, txtTotalInfo.Tag.ToString());
+            g_FrmZB.SetFieldValueByDspName(strTotalFieldName, txtTotalInfo.Tag.ToString());
         }
         //取消编辑
         private void btnCancel_Click(object sender, EventArgs e)
