@@ -79,7 +79,7 @@ namespace ZBTools
                 g_Text_AcadCmd = g_htmlDoc.All["ACAD_Cmd"];
                 g_Text_AcadTxt = g_htmlDoc.All["ACAD_Txt"];
 
-                string strInfo = SerialValueFromXml();
+                string strInfo = SerialValueFromKey();
 
                 // Both fields are set before OnNetDialog is called with no arguments, so the
                 // script finds the command and data already in place.
@@ -143,7 +143,7 @@ namespace ZBTools
         /// <summary>
         /// 获取注册信息
         /// </summary>
-        private string SerialValueFromXml()
+        private string SerialValueFromKey()
         {
             // The form handle is passed to the certificate name and validity calls.
             long handle = this.Handle.ToInt64();
