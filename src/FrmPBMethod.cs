@@ -1544,7 +1544,7 @@ namespace ZBTools
         private void BindData(string strJson, string strType)
         {
             DataTable dt = new DataTable();
-            ZBTools.BLL.ZBBLL bll = new global::ZBTools.BLL.ZBBLL();
+            ZBTools.BLL.ZBBLL bll = new ZBTools.BLL.ZBBLL();
             dt = bll.GetDataTableFromJson(strJson);
             this.gvPBMethod.DataSource = dt;
         }
@@ -1594,20 +1594,20 @@ namespace ZBTools
         private void btnRowUp_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            bool blCancel = false;
+            bool bCanContinue = false;
             if (this.gvPBMethodView.IsEditing)
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
                     this.gvPBMethodView.HideEditor();
-                    blCancel = true;
+                    bCanContinue = true;
                 }
             }
             else
             {
-                blCancel = true;
+                bCanContinue = true;
             }
-            if (blCancel)
+            if (bCanContinue)
             {
                 int focusedRowIndex = this.gvPBMethodView.FocusedRowHandle;
                 if (focusedRowIndex > 0)
@@ -1641,20 +1641,20 @@ namespace ZBTools
         private void btnRowDown_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             if (this.gvPBMethodView.RowCount < 1) return;
-            bool blCancel = false;
+            bool bCanContinue = false;
             if (this.gvPBMethodView.IsEditing)
             {
                 if (DialogResult.Yes == MessageBox.Show("当前条目正在编辑状态，确认取消编辑并移动条目吗？", "移动条目", MessageBoxButtons.YesNo))
                 {
                     this.gvPBMethodView.HideEditor();
-                    blCancel = true;
+                    bCanContinue = true;
                 }
             }
             else
             {
-                blCancel = true;
+                bCanContinue = true;
             }
-            if (blCancel)
+            if (bCanContinue)
             {
                 int focusedRowIndex = this.gvPBMethodView.FocusedRowHandle;
                 if (focusedRowIndex < 0) return;
@@ -1912,25 +1912,25 @@ namespace ZBTools
         {
             DataTable dt = (DataTable)this.gvPBMethod.DataSource;
             string strSettingJson = "";
-            strSettingJson = Newtonsoft.Json.JsonConvert.SerializeObject(dt, new Newtonsoft.Json.JsonConverter[] { new Newtonsoft.Json.Converters.DataTableConverter() });
+            strSettingJson = Newtonsoft.Json.JsonConvert.SerializeObject(dt, new Newtonsoft.Json.Converters.DataTableConverter());
             strSettingJson = "{\"total\":" + this.gvPBMethodView.RowCount.ToString() + ",\"rows\":" + strSettingJson + "}";
             g_FrmZB.SetFieldValueByDspName(this.g_PBCategory, strSettingJson);
-            string spAccount = string.Empty;
+            string strTotalFieldName = string.Empty;
             switch (g_PBCategory)
             {
                 case "评分标准服务团队项目总负责人评分标准":
-                    spAccount = "评分标准商务部分项目总负责人总分";
+                    strTotalFieldName = "评分标准商务部分项目总负责人总分";
                     break;
                 case "评分标准服务团队负责人配置情况评分标准":
-                    spAccount = "评分标准商务部分服务团队负责人配置情况总分";
+                    strTotalFieldName = "评分标准商务部分服务团队负责人配置情况总分";
                     break;
                 case "评分标准服务团队其他成员配置情况评分标准":
-                    spAccount = "评分标准商务部分服务团队其他成员配置情况总分";
+                    strTotalFieldName = "评分标准商务部分服务团队其他成员配置情况总分";
                     break;
                 default:
                     break;
             }
-            g_FrmZB.SetFieldValueByDspName(spAccount, this.txtTotalInfo.Tag.ToString());
+            g_FrmZB.SetFieldValueByDspName(strTotalFieldName, this.txtTotalInfo.Tag.ToString());
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -1960,9 +1960,9 @@ namespace ZBTools
             DataTable dt = (DataTable)this.gvPBMethod.DataSource;
             foreach (DataRow dr in dt.Rows)
             {
-                decimal dd = new decimal(0);
-                if (!string.IsNullOrEmpty(dr["MaxDF"].ToString())) dd = decimal.Parse(dr["MaxDF"].ToString());
-                dTotal = dTotal + dd;
+                decimal decMaxDF = new decimal(0);
+                if (!string.IsNullOrEmpty(dr["MaxDF"].ToString())) decMaxDF = decimal.Parse(dr["MaxDF"].ToString());
+                dTotal = dTotal + decMaxDF;
             }
             this.txtTotalInfo.Caption = "总计： " + dTotal.ToString() + " 分";
             this.txtTotalInfo.Tag = dTotal.ToString();
