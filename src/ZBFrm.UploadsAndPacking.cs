@@ -152,7 +152,7 @@ namespace ZBTools
             File.WriteAllBytes(strDst, File.ReadAllBytes(openDlg.FileName));
 
             FrmProgressBar frmProgressBar = new FrmProgressBar();
-            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRForJSZDDY);
+            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRQTYQFile);
             switch (frmProgressBar.ShowDialog())
             {
                 case DialogResult.OK:
@@ -200,7 +200,7 @@ namespace ZBTools
             File.WriteAllBytes(strDst, File.ReadAllBytes(openDlg.FileName));
 
             FrmProgressBar frmProgressBar = new FrmProgressBar();
-            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRFJQDF);
+            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRYQFJQDFile);
             switch (frmProgressBar.ShowDialog())
             {
                 case DialogResult.OK:
@@ -263,7 +263,7 @@ namespace ZBTools
 
             FileInfo objFileInfo = new FileInfo(openDlg.FileName);
             // The target name follows the chosen file's type. A Word file is kept as .doc and a
-            // PDF file is kept as .pdf in the word folder, and ProgressBarFBRTGCLCLFile later
+            // PDF file is kept as .pdf in the word folder, and ProgressBarFBRTGDCLFile later
             // picks up whichever is present. An extension outside the filter falls through to
             // default and keeps the .doc name.
             switch (objFileInfo.Extension.ToLower())
@@ -289,7 +289,7 @@ namespace ZBTools
             File.WriteAllBytes(strDst, File.ReadAllBytes(openDlg.FileName));
 
             FrmProgressBar frmProgressBar = new FrmProgressBar();
-            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRTGCLCLFile);
+            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarFBRTGDCLFile);
             switch (frmProgressBar.ShowDialog())
             {
                 case DialogResult.OK:
@@ -337,7 +337,7 @@ namespace ZBTools
             File.WriteAllBytes(strDst, File.ReadAllBytes(openDlg.FileName));
 
             FrmProgressBar frmProgressBar = new FrmProgressBar();
-            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarJZCBFile);
+            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarZDSSJZCFile);
             switch (frmProgressBar.ShowDialog())
             {
                 case DialogResult.OK:
@@ -481,7 +481,7 @@ namespace ZBTools
             File.WriteAllBytes(strDst, File.ReadAllBytes(openDlg.FileName));
 
             FrmProgressBar frmProgressBar = new FrmProgressBar();
-            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarXHFCXHXGZHFile);
+            frmProgressBar.Progress = new FrmProgressBar.ProgressCallback(ProgressBarXHFZCXGZHFile);
 
             switch (frmProgressBar.ShowDialog())
             {

@@ -91,19 +91,19 @@ namespace ZBTools
 
         private void ProgressBarContractFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第四章合同条款及格式自拟"); }
         private void ProgressBarContractSpecialFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第四章合同条款及格式示范文本专用条款"); }
-        private void ProgressBarFBRForJSZDDY(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第六章发包人其他要求自拟文档"); }
-        private void ProgressBarFBRFJQDF(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第六章发包人要求附件清单自拟文档"); }
-        private void ProgressBarJZCBFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标近年发生的重大诉讼及仲裁情况范本格式"); }
+        private void ProgressBarFBRQTYQFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第六章发包人其他要求自拟文档"); }
+        private void ProgressBarFBRYQFJQDFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第六章发包人要求附件清单自拟文档"); }
+        private void ProgressBarZDSSJZCFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标近年发生的重大诉讼及仲裁情况范本格式"); }
         private void ProgressBarXCJXMQKFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标正在实施和新承接的项目情况表范本格式"); }
         private void ProgressBarNTRBZBXMFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标拟投入本招标项目的主要施工机械设备情况表范本格式"); }
-        private void ProgressBarXHFCXHXGZHFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标企业或工程总承包项目经理等人员的行贿犯罪查询告知函范本格式"); }
+        private void ProgressBarXHFZCXGZHFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标企业或工程总承包项目经理等人员的行贿犯罪查询告知函范本格式"); }
         private void ProgressBarOtherEconmicFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "第八章商务标其他资料范本格式"); }
         private void ProgressBarDYFile(FrmProgressBar ctrl) { ChapterWord2PDF(ctrl, "答疑说明文件自拟内容部分"); }
 
         /// <summary>
         /// 第七章可上传WORD或PDF：WORD转换为PDF，PDF原样复制
         /// </summary>
-        private void ProgressBarFBRTGCLCLFile(FrmProgressBar ctrl)
+        private void ProgressBarFBRTGDCLFile(FrmProgressBar ctrl)
         {
             string strName = "第七章发包人提供的资料自拟文档";
             string strUpPdf = Path.Combine(g_strPrjDir, "word\\" + strName + ".pdf");
