@@ -262,9 +262,9 @@ namespace ZBTools
 
             g_FrmProgress.SetMessage(string.Format("正在生成PDF......( {0}/{1} )\r\n\r\n   {2}", g_FrmProgress.GetPos(), g_FrmProgress.GetMaxnum(), Path.GetFileName(strPdf)));
             g_FrmProgress.SetMoveNext();
+            ArrayList arrName = new ArrayList();
             ArrayList arrValue = new ArrayList();
-            ArrayList arrSizeMove = new ArrayList();
-            SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+            SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
 
             // Uses "> 0" where OnBatPDF uses "< 0"; a path that begins with this text matches
             // neither test and goes down the Word branch.
@@ -284,7 +284,7 @@ namespace ZBTools
             {
                 WaitWordApp("PDFHelper.MSWord2PDF");
 
-                strDst = YDWord.GetZBDocFile(g_strPrjDir, strSrc, strDst, ref arrValue, ref arrSizeMove);
+                strDst = YDWord.GetZBDocFile(g_strPrjDir, strSrc, strDst, ref arrName, ref arrValue);
                 // An item that gives no document (GetZBDocFile has said why) is dropped, so the
                 // batch moves on instead of starting it again at every tick.
                 if (string.IsNullOrEmpty(strDst))
@@ -365,9 +365,9 @@ namespace ZBTools
             if (!(strXpdf.IndexOf('|') > 0))
                 return strXpdf;
 
+            ArrayList arrName = new ArrayList();
             ArrayList arrValue = new ArrayList();
-            ArrayList arrSizeMove = new ArrayList();
-            SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+            SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
 
             string strRet = string.Empty;
             string[] strAry = strXpdf.Split('|');
@@ -387,7 +387,7 @@ namespace ZBTools
                 string strIfValue = strIfThen[1];
                 string strThenValue = strValue[1];
 
-                string strGetValue = GetValueByDisplayName(strDisplayName, ref arrValue, ref arrSizeMove);
+                string strGetValue = GetValueByDisplayName(strDisplayName, ref arrName, ref arrValue);
                 if (0 == strGetValue.CompareTo(strIfValue))
                 {
                     strRet = strThenValue;
@@ -415,13 +415,13 @@ namespace ZBTools
 
                 OnMakeSinglePDF("招标文件文字部分.pdf");
 
+                System.Collections.ArrayList arrName = new System.Collections.ArrayList();
                 System.Collections.ArrayList arrValue = new System.Collections.ArrayList();
-                System.Collections.ArrayList arrSizeMove = new System.Collections.ArrayList();
-                SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+                SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
 
                 // The deposit letter is built only when deposit collection is set to "1"; the
                 // amendment note only from version 1 on.
-                if (0 == CommonBLL.GetValue(arrValue, arrSizeMove, "投标保证金是否委托代收代退").CompareTo("1"))
+                if (0 == CommonBLL.GetValue(arrName, arrValue, "投标保证金是否委托代收代退").CompareTo("1"))
                 {                    
                     OnMakeSinglePDF("保证金委托书.pdf");
                 }
@@ -466,20 +466,20 @@ namespace ZBTools
         /// Fills the tender template into strDstWord. Version 0 fills the template directly; later
         /// versions compare with the previous project so the document can show amendments.
         /// </summary>
-        private string GetZBOrDYDocFile(string strSrcWord, string strDstWord, ref ArrayList arrValue, ref ArrayList arrSizeMove)
+        private string GetZBOrDYDocFile(string strSrcWord, string strDstWord, ref ArrayList arrName, ref ArrayList arrValue)
         {
             if (g_nCurrentVersion == 0)
-                return YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
+                return YDWord.GetZBDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrName, ref arrValue);
             if (g_nCurrentVersion < 0)
                 return strDstWord;
-            ArrayList arrDiff = new ArrayList();
-            ArrayList arrOldItemPath = new ArrayList();
-            ArrayList arrDiffType = new ArrayList();
-            ArrayList arrValueOld = new ArrayList();
-            ArrayList arrSizeMoveOld = new ArrayList();
+            ArrayList arrDYName = new ArrayList();
+            ArrayList arrDYOldValue = new ArrayList();
+            ArrayList arrDYNewValue = new ArrayList();
+            ArrayList arrDocumentName = new ArrayList();
+            ArrayList arrParaName = new ArrayList();
 
-            ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld);
-            return YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrValue, ref arrSizeMove, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld);
+            ComparePreProject(ref arrDYName, ref arrDYOldValue, ref arrDYNewValue, ref arrDocumentName, ref arrParaName);
+            return YDWord.GetDYDocFile(g_strPrjDir, strSrcWord, strDstWord, ref arrName, ref arrValue, ref arrDYName, ref arrDYOldValue, ref arrDYNewValue, ref arrDocumentName);
         }
 
         /// <summary>
@@ -532,19 +532,19 @@ namespace ZBTools
                 return;
             }
 
+            ArrayList arrName = new ArrayList();
             ArrayList arrValue = new ArrayList();
-            ArrayList arrSizeMove = new ArrayList();
-            SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+            SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
             bool bIsBZJ = false;
 
             if (strPdf.Contains(@"保证金委托书"))
             {
-                YDWord.GetBZJFile(strSrcWord, strDstWord, arrValue, arrSizeMove);
+                YDWord.GetBZJFile(strSrcWord, strDstWord, arrName, arrValue);
                 bIsBZJ = true;
             }
             else
             {
-                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
+                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrName, ref arrValue);
             }
 
 
@@ -646,19 +646,19 @@ namespace ZBTools
                 return;
             }
 
+            ArrayList arrName = new ArrayList();
             ArrayList arrValue = new ArrayList();
-            ArrayList arrSizeMove = new ArrayList();
-            SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+            SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
             bool bIsBZJ = false;
 
             if (strPdf.Contains(@"保证金委托书"))
             {
-                YDWord.GetBZJFile(strSrcWord, strDstWord, arrValue, arrSizeMove);
+                YDWord.GetBZJFile(strSrcWord, strDstWord, arrName, arrValue);
                 bIsBZJ = true;
             }
             else
             {
-                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove);
+                strDstWord = GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrName, ref arrValue);
             }
 
 
@@ -802,15 +802,15 @@ namespace ZBTools
 
             string strDYAppendPath = Path.Combine(g_strPrjDir, @"word\答疑说明文件自拟内容部分.doc");
 
-            ArrayList arrDiff = new ArrayList();
-            ArrayList arrOldItemPath = new ArrayList();
-            ArrayList arrDiffType = new ArrayList();
-            ArrayList arrValueOld = new ArrayList();
-            ArrayList arrSizeMoveOld = new ArrayList();
+            ArrayList arrDYName = new ArrayList();
+            ArrayList arrDYOldValue = new ArrayList();
+            ArrayList arrDYNewValue = new ArrayList();
+            ArrayList arrDocumentName = new ArrayList();
+            ArrayList arrParaName = new ArrayList();
 
-            ComparePreProject(ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref  arrValueOld, ref  arrSizeMoveOld);
+            ComparePreProject(ref arrDYName, ref arrDYOldValue, ref arrDYNewValue, ref  arrDocumentName, ref  arrParaName);
 
-            strDstWord = YDWord.GetDYDescriptionFile(strDYModelPath, strDstWord, ref arrDiff, ref arrOldItemPath, ref arrDiffType, ref arrValueOld, ref arrSizeMoveOld, strDYAppendPath);
+            strDstWord = YDWord.GetDYDescriptionFile(strDYModelPath, strDstWord, ref arrDYName, ref arrDYOldValue, ref arrDYNewValue, ref arrDocumentName, ref arrParaName, strDYAppendPath);
 
             if (string.IsNullOrEmpty(strDstWord))
                 return;

@@ -75,12 +75,12 @@ namespace ZBTools
             string strSrcWord = Path.Combine(g_strWebRoot, strXpdf);
             string strDstWord = Path.Combine(g_strPrjDir, strXpdf);
 
+            ArrayList arrName = new ArrayList();
             ArrayList arrValue = new ArrayList();
-            ArrayList arrSizeMove = new ArrayList();
-            SplitSeralValue(SerialValueFromXml(), ref arrValue, ref arrSizeMove);
+            SplitSeralValue(SerialValueFromXml(), ref arrName, ref arrValue);
             // An empty result leaves only the unfilled template copy: a failure, not a Word file to
             // export.
-            if (string.IsNullOrEmpty(GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrValue, ref arrSizeMove)))
+            if (string.IsNullOrEmpty(GetZBOrDYDocFile(strSrcWord, strDstWord, ref arrName, ref arrValue)))
                 throw new Exception("未上传第四章合同自拟文本！");
             ctrl.CurrentValue = 100;
         }
