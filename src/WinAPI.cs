@@ -157,9 +157,9 @@ namespace ZBTools
         /// <param name="hWnd">A handle to the window.It's MainWindowHandle property in this case.</param>
         public static bool HideWindow(IntPtr hWnd)
         {
-            // 0 is SW_HIDE. The call is asynchronous, so the window may still be visible when this
-            // returns; the result reports whether the window was visible before.
-            return ShowWindowAsync(hWnd, 0);
+            // The call is asynchronous, so the window may still be visible when this returns; the
+            // result reports whether the window was visible before.
+            return ShowWindowAsync(hWnd, SW_HIDE);
         }
 
         /// <summary>
