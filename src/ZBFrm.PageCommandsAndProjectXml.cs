@@ -1054,7 +1054,7 @@ namespace ZBTools
             // Navigation happens only while m_Timer is enabled, that is, after the last page
             // finished loading.
             if (!m_Timer.Enabled) return;
-            WebMain.Navigate(g_strWebRoot + "\\" + ((DevExpress.XtraNavBar.ComponentCollectionItem)e.Link.Item).Name);
+            WebMain.Navigate(g_strWebRoot + "\\" + e.Link.Item.Name);
         }
     }
 }
