@@ -321,11 +321,10 @@ namespace ZBTools
                 string s_value = split_compare[1];
                 string s_pageurl = split_string[1];
 
-                string sZHZ = strZHZ;
                 // Returns the url of the first segment whose value equals strZHZ, or an empty
                 // string if none match. For "[a=1]x.html|[a=2]y.html" with "2", this gives
                 // "y.html".
-                if (0 == sZHZ.CompareTo(s_value))
+                if (0 == strZHZ.CompareTo(s_value))
                 {
                     strPdf = s_pageurl; 
                     break;
@@ -456,10 +455,8 @@ namespace ZBTools
                 doc.Open();
                 PdfContentByte cb = writer.DirectContent;
 
-                foreach (PdfReader mydoc in documents)
+                foreach (PdfReader reader_foreach in documents)
                 {
-
-                    PdfReader reader_foreach = mydoc;
 
                     int iPageCount = reader_foreach.NumberOfPages;
                     for (int page = 1; page <= iPageCount; page++)
