@@ -79,15 +79,15 @@ namespace ZBTools
             string strqdDir = Path.Combine(Path.GetDirectoryName(g_strPrjPath), Path.GetFileNameWithoutExtension(g_strPrjPath) + "ydtmp~\\qd");
             if (!Directory.Exists(strqdDir))
                 return;
-            string strqdextr = Path.Combine(strqdDir, "zb.enzf");
-            string strqdsign = Path.Combine(strqdDir, "cover.jpg");
-            string strqdverf = Path.Combine(strqdDir, "totaldescription.pdf");
+            string strBillQdFile = Path.Combine(strqdDir, "zb.enzf");
+            string strBillQdCoverFile = Path.Combine(strqdDir, "cover.jpg");
+            string strBillQdListFile = Path.Combine(strqdDir, "totaldescription.pdf");
 
-            if (File.Exists(strqdextr) &&
-                File.Exists(strqdsign) &&
-                File.Exists(strqdverf))
+            if (File.Exists(strBillQdFile) &&
+                File.Exists(strBillQdCoverFile) &&
+                File.Exists(strBillQdListFile))
             {
-                g_strBillPath = strqdextr;
+                g_strBillPath = strBillQdFile;
                 string strPath = Path.Combine(tmpPath, "zip\\商务标文件.pdf");
             }
         }
