@@ -363,8 +363,8 @@ namespace ZBTools
                     arrFiles.AddRange(strFiles);
             }
 
-            string[] strDir1 = Directory.GetFiles(strDir);
-            foreach (string strFileName in strDir1)
+            string[] strFileNames = Directory.GetFiles(strDir);
+            foreach (string strFileName in strFileNames)
             {
                 FileInfo f = new FileInfo(strFileName);
                 string fileName = f.Name;
