@@ -42,11 +42,11 @@ namespace ZBTools
             //检测各页面是否存在错误
             ValidateAllPage(ref listpagename, ref listpageurl, ref listpageerror, ref listtype, ref listcontent);
 
-            string strPdfDir = Path.Combine(g_strPrjDir, @"zip\招标文件文字部分.pdf");
-            string strPdfDir_wtsing = Path.Combine(g_strPrjDir, @"zip\保证金委托书.pdf");
+            string strZBPdfFile = Path.Combine(g_strPrjDir, @"zip\招标文件文字部分.pdf");
+            string strBZJPdfFile = Path.Combine(g_strPrjDir, @"zip\保证金委托书.pdf");
 
             //检测是否有电子签章
-            if (!File.Exists(strPdfDir))
+            if (!File.Exists(strZBPdfFile))
             {
                 listpagename.Add("招标文件");
                 listpageurl.Add("pdf.html");
@@ -59,7 +59,7 @@ namespace ZBTools
                 // The viewer control is opened and closed around each count so the same control
                 // can check the deposit letter next. A file counts as signed when it has at least
                 // one signature.
-                axPDF.WebOpenLocalFile(strPdfDir);
+                axPDF.WebOpenLocalFile(strZBPdfFile);
                 bool sign = (this.axPDF.SignatureCount() > 0);
                 axPDF.WebClose();
 
@@ -82,7 +82,7 @@ namespace ZBTools
             if (0 == CommonBLL.GetValue(listconname, listconvalue, "投标保证金是否委托代收代退").CompareTo("1"))
             {
                 //检测保证金委托书是否生成
-                if (!File.Exists(strPdfDir_wtsing))
+                if (!File.Exists(strBZJPdfFile))
                 {
                     listpagename.Add("保证金委托书");
                     listpageurl.Add("pdf.html");
@@ -92,7 +92,7 @@ namespace ZBTools
                 }
                 else
                 {
-                    axPDF.WebOpenLocalFile(strPdfDir_wtsing);
+                    axPDF.WebOpenLocalFile(strBZJPdfFile);
                     bool sign2 = (this.axPDF.SignatureCount() > 0);
                     axPDF.WebClose();
                     if (!sign2)
@@ -132,11 +132,11 @@ namespace ZBTools
                 }
             }
 
-            string strDysmDir = Path.Combine(g_strPrjDir, @"zip\答疑说明文件.pdf");
+            string strDysmFile = Path.Combine(g_strPrjDir, @"zip\答疑说明文件.pdf");
             // The Q&A PDF is required only when g_nCurrentVersion is above zero.
             if (g_nCurrentVersion > 0)
             {
-                if (!File.Exists(strDysmDir))
+                if (!File.Exists(strDysmFile))
                 {
                     listpagename.Add("答疑说明文件");
                     listpageurl.Add("dysm.html");
