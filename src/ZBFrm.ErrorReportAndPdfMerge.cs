@@ -625,9 +625,9 @@ namespace ZBTools
         {
             string strDir = Path.GetDirectoryName(Application.ExecutablePath);
             // The manual is expected next to the executable and opens in a modal viewer.
-            string strPipeiPdf = Path.Combine(strDir, @"全过程招标文件制作工具操作手册.pdf");
+            string strManualPdf = Path.Combine(strDir, @"全过程招标文件制作工具操作手册.pdf");
             FrmSign dlg = new FrmSign();
-            dlg.SetPdf(strPipeiPdf);
+            dlg.SetPdf(strManualPdf);
             dlg.ShowDialog(this);
         }
         #endregion
