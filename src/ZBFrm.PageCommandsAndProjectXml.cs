@@ -725,11 +725,11 @@ namespace ZBTools
                 string rootdir = Path.GetDirectoryName(Application.ExecutablePath);
                 // The template jl_zb.xml is read from the executable's folder. Load throws if it
                 // is missing.
-                string strXmlPrjPath = Path.Combine(rootdir, "jl_zb.xml");
-                XmlDocument fileNode = new XmlDocument();
-                fileNode.Load(strXmlPrjPath);
+                string strTemplatePath = Path.Combine(rootdir, "jl_zb.xml");
+                XmlDocument xmlTemplate = new XmlDocument();
+                xmlTemplate.Load(strTemplatePath);
 
-                XmlNode newnode = fileNode.SelectSingleNode("lantenia/displayfield");
+                XmlNode newnode = xmlTemplate.SelectSingleNode("lantenia/displayfield");
                 // If either side lacks displayfield, nothing is changed.
                 if (node == null || null == newnode) return;
                 node.InnerXml = newnode.InnerXml;
@@ -750,7 +750,7 @@ namespace ZBTools
                     g_strXmlPrj.ChildNodes[1].RemoveChild(node);
                 }
                 node = g_strXmlPrj.SelectSingleNode("lantenia/filetree");
-                newnode = fileNode.SelectSingleNode("lantenia/filetree");
+                newnode = xmlTemplate.SelectSingleNode("lantenia/filetree");
                 if (null == newnode) return;
                 if (null == node)
                 {
@@ -767,7 +767,7 @@ namespace ZBTools
                     g_strXmlPrj.ChildNodes[1].RemoveChild(node);
                 }
                 node = g_strXmlPrj.SelectSingleNode("lantenia/fileinfo");
-                newnode = fileNode.SelectSingleNode("lantenia/fileinfo");
+                newnode = xmlTemplate.SelectSingleNode("lantenia/fileinfo");
                 if (null == newnode) return;
                 if (null == node)
                 {
@@ -782,7 +782,7 @@ namespace ZBTools
                     g_strXmlPrj.ChildNodes[1].RemoveChild(node);
                 }
                 node = g_strXmlPrj.SelectSingleNode("lantenia/skipvalidate");
-                newnode = fileNode.SelectSingleNode("lantenia/skipvalidate");
+                newnode = xmlTemplate.SelectSingleNode("lantenia/skipvalidate");
                 if (null == newnode) return;
                 if (null == node)
                 {
