@@ -891,8 +891,8 @@ namespace ZBTools
             // displayname or value are skipped.
             ArrayList ArrName = new ArrayList();
             ArrayList ArrValue = new ArrayList();
-            XmlNodeList g_Nodes = g_strXmlPrj.SelectNodes("lantenia/displayfield/item");
-            foreach (XmlNode node in g_Nodes)
+            XmlNodeList nodes = g_strXmlPrj.SelectNodes("lantenia/displayfield/item");
+            foreach (XmlNode node in nodes)
             {
                 if (null == node.Attributes["field"] || null == node.Attributes["displayname"] || null == node.Attributes["value"])
                     continue;
@@ -913,8 +913,8 @@ namespace ZBTools
             // given document.
             ArrayList ArrName = new ArrayList();
             ArrayList ArrValue = new ArrayList();
-            XmlNodeList g_Nodes = xmlDoc.SelectNodes("lantenia/displayfield/item");
-            foreach (XmlNode node in g_Nodes)
+            XmlNodeList nodes = xmlDoc.SelectNodes("lantenia/displayfield/item");
+            foreach (XmlNode node in nodes)
             {
                 if (null == node.Attributes["field"] || null == node.Attributes["displayname"] || null == node.Attributes["value"])
                     continue;
