@@ -139,9 +139,9 @@ namespace ZBTools
             if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(strDstWord)))
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strDstWord));
             FrmProgressBar pb = new FrmProgressBar();
-            pb.Progress = m_MakingWord;
-            // m_MakingWord runs under the progress dialog. After a failure or abort there is no
-            // Word file to export, so the save dialog is not shown.
+            pb.Progress = ProgressBarExportWord;
+            // ProgressBarExportWord runs under the progress dialog. After a failure or abort there
+            // is no Word file to export, so the save dialog is not shown.
             DialogResult dr = pb.ShowDialog();
             switch (dr)
             {

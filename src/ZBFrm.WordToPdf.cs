@@ -56,7 +56,7 @@ namespace ZBTools
         /// <summary>
         /// 把 g_strMakingPDF 对应的模板填入项目的WORD文件，同 OnMakePDF 转换前所做
         /// </summary>
-        private void m_MakingWord(FrmProgressBar ctrl)
+        private void ProgressBarExportWord(FrmProgressBar ctrl)
         {
             ctrl.Info = "正在生成WORD文件...";
             XmlNode nItem = null;
